@@ -10,6 +10,7 @@ using System.Reflection;
 
 
 using MultiLang;
+using ml = MultiLang.Localizer;
 
 #region Office
 using Office = Microsoft.Office.Core;

@@ -1,0 +1,6 @@
+// Stand-in for Microsoft.Office.Core: the enums the add-ins use. Not Microsoft's assembly.
+namespace Microsoft.Office.Core
+{
+    public enum RibbonControlSize { RibbonControlSizeRegular, RibbonControlSizeLarge }
+    public enum MsoTriState { msoTrue = -1, msoFalse = 0, msoCTrue = 1, msoTriStateToggle = -3, msoTriStateMixed = -2 }
+}
