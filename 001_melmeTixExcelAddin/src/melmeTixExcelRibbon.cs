@@ -3,6 +3,7 @@ using Microsoft.Office.Tools.Ribbon;
 using Microsoft.Office.Interop.Excel;
 using Excel = Microsoft.Office.Interop.Excel;
 using jaldaLor.Properties;
+using MultiLang;
 
 namespace melmeTixExcelAddin
 {

@@ -48,6 +48,7 @@ namespace Microsoft.Office.Tools.Ribbon
 
     public class RibbonButton : RibbonControl
     {
+        public string Description { get; set; }
         public event EventHandler<RibbonControlEventArgs> Click;
         /// <summary>What Office does when the user clicks the button.</summary>
         public void PerformClick()

@@ -155,9 +155,9 @@ namespace ezTrans
         /// <summary> 엑셀 번역 영역 </summary>
         public enum eTranRange
         {
-            eTrnRangeCell,
-            eTrnRangeSheet,
-            eTrnRangeAll
+            eTR_Selection,
+            eTR_Sheet,
+            eTR_All
         };
 
         /// <summary> 언어 차원에서의 Translation Source/Destination
