@@ -10,6 +10,7 @@ namespace telveLix
     using System.ComponentModel;
 
     using MultiLang;
+    using ml = MultiLang.Localizer;
     using ezTrans;
     using jaldaLor;
 

@@ -64,7 +64,7 @@ namespace Microsoft.Office.Interop.Word
 
         public Document Add(ref object Template, ref object NewTemplate, ref object DocumentType, ref object Visible)
         {
-            var doc = new Document(m_app, "문서" + (m_docs.Count + 1), "\r");
+            var doc = new Document(m_app, "Document" + (m_docs.Count + 1), "\r");
             doc.ActiveWindow.Visible = !(Visible is bool) || (bool)Visible;
             m_docs.Add(doc);
             m_active = doc;
@@ -352,7 +352,16 @@ namespace Microsoft.Office.Interop.Word
 
         public Paragraphs Paragraphs { get { return new Paragraphs(SpansOver(m_doc.ParagraphSpans()).Select(s => new Paragraph(new Range(m_doc, s[0], s[1]))).ToList()); } }
         public Sentences Sentences { get { return new Sentences(SpansOver(m_doc.SentenceSpans()).Select(s => new Range(m_doc, s[0], s[1])).ToList()); } }
-        public Characters Characters { get { return new Characters(Enumerable.Range(m_nStart, Math.Max(1, m_nEnd - m_nStart)).Where(i => i < m_doc.m_text.Length).Select(i => new Range(m_doc, i, i + 1)).ToList()); } }
+        /// <summary>One range a character; a collapsed range gives the character after it (the
+        /// last one at the story's end).</summary>
+        public Characters Characters
+        {
+            get
+            {
+                int nFrom = m_nStart == m_nEnd ? Math.Min(m_nStart, m_doc.m_text.Length - 1) : m_nStart;
+                return new Characters(Enumerable.Range(nFrom, Math.Max(1, m_nEnd - nFrom)).Select(i => new Range(m_doc, i, i + 1)).ToList());
+            }
+        }
         public Fields Fields { get { return new Fields(); } }
         public Notes Footnotes { get { return new Notes(); } }
         public Notes Endnotes { get { return new Notes(); } }

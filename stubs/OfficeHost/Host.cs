@@ -4,13 +4,14 @@
 // Usage: mono OfficeHost.exe excel|word|powerpoint FILE [COMMAND...]
 //   click:ID             a ribbon button's Click (a button in a gallery raises the gallery's ButtonClick)
 //   pick:GALLERY=TAG     selects that item of a gallery and raises the gallery's Click
-//   select:WHAT          the user's selection: Excel A1:B3
+//   select:WHAT          the user's selection: Excel A1:B3, Word START-END character offsets
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Microsoft.Office.Tools.Ribbon;
 using Excel = Microsoft.Office.Interop.Excel;
+using Word = Microsoft.Office.Interop.Word;
 
 namespace OfficeHost
 {
@@ -49,6 +50,27 @@ namespace OfficeHost
                     {
                         foreach (Excel.Workbook book in app.Workbooks)
                             a_output.Write("== " + book.Name + "\n" + book.ToText());
+                    };
+                    break;
+                }
+                case "word":
+                {
+                    var app = new Word.Application();
+                    app.Documents.Open(args[1]);
+                    var addin = new telveLix.ThisAddIn(app);
+                    addin.ThisAddIn_Startup(addin, EventArgs.Empty);
+                    ribbon = addin.Ribbon;
+                    application = app;
+                    select = what =>
+                    {
+                        string[] aryPos = what.Split('-');
+                        object objStart = int.Parse(aryPos[0]), objEnd = int.Parse(aryPos[1]);
+                        app.ActiveDocument.Range(ref objStart, ref objEnd).Select();
+                    };
+                    print = () =>
+                    {
+                        foreach (Word.Document doc in app.Documents)
+                            a_output.Write("== " + doc.Name + "\n" + doc.Range().Text.Replace('\r', '\n'));
                     };
                     break;
                 }

@@ -13,7 +13,7 @@ namespace ezTrans.Tests
 
         static void SignIn(eTrnMode a_eMode, int a_nReqType)
         {
-            Assert.True(ezTransGateCli.ezTGLogin("office", "office1234"));
+            HostRun.SignedIn();
             Assert.True(ezTransGateCli.ezTGSetTranMode((int)a_eMode));
             ezTransGateCli.ezTGSetReqType(a_nReqType);
         }

@@ -55,9 +55,10 @@ namespace ezTrans.Tests
         }
 
         /// <summary>A session left by an earlier run: signed in, its token in the settings.</summary>
-        public static void SignedIn()
+        public static void SignedIn(string a_strID = "office")
         {
-            Xunit.Assert.True(ezTransGateCli.ezTGLogin("office", "office1234"));
+            ezTransGateCli.ezTGSetToken("");
+            Xunit.Assert.True(ezTransGateCli.ezTGLogin(a_strID, a_strID + "1234"));
             IniFile.WriteEnvInfoToIniFile("MSOffice", "AuthToken", ezTransGateCli.ezTG_getToken());
         }
 
