@@ -124,8 +124,8 @@ namespace ralvoRix
 		{
 			if (a_bTrnCurSlide == true)
 			{
-				m_udtOptions.lngOutputDest = ezTransSet.trnOutputDest.trnOD_ClipBoard;
-				m_udtOptions.lngTranRange = ezTransSet.trnTranRange.trnTR_CurrentSlideOnly;
+				m_udtOptions.lngOutputDest = ezTransSet.trnOutputDest.trnOutputClipboard;
+				m_udtOptions.lngTranRange = ezTransSet.trnTranRange.trnTranRangeSlide;
 				m_bTrnCurSlideOnly = true;
 				if (a_bDispOrgNTrn == true)
 				{
@@ -136,17 +136,17 @@ namespace ralvoRix
 			{
 				if (a_bOverwrite == true)
 				{
-					m_udtOptions.lngOutputDest = ezTransSet.trnOutputDest.trnOD_ClipBoard;
-					m_udtOptions.lngTranRange = ezTransSet.trnTranRange.trnTR_SelectedRange;
+					m_udtOptions.lngOutputDest = ezTransSet.trnOutputDest.trnOutputClipboard;
+					m_udtOptions.lngTranRange = ezTransSet.trnTranRange.trnTranRangeSelect;
 				}
 				else
 				{
-					m_udtOptions.lngOutputDest = ezTransSet.trnOutputDest.trnOD_NextLine ;
+					m_udtOptions.lngOutputDest = ezTransSet.trnOutputDest.trnOutputNextLine;
 				}
 
 				if (a_bDispOrgNTrn == true)
 				{
-					m_udtOptions.lngTranRange = ezTransSet.trnTranRange.trnTR_SelectedRange;
+					m_udtOptions.lngTranRange = ezTransSet.trnTranRange.trnTranRangeSelect;
 					m_udtOptions.bDispOrgNTrn = true;
 				}
 			}
@@ -235,7 +235,7 @@ namespace ralvoRix
 			try
 			{
 				// 訳出力を[選択インタビュー]に選択した場合
-				if (m_udtOptions.lngTranRange == ezTransSet.trnTranRange.trnTR_SelectedRange)
+				if (m_udtOptions.lngTranRange == ezTransSet.trnTranRange.trnTranRangeSelect)
 				{
 					Selection selection = m_Prsn.Application.ActiveWindow.Selection;
 					switch (selection.Type)
@@ -292,7 +292,7 @@ namespace ralvoRix
 						  break;
 					}
 				}
-				else if (m_udtOptions.lngTranRange == ezTransSet.trnTranRange.trnTR_CurrentSlideOnly)
+				else if (m_udtOptions.lngTranRange == ezTransSet.trnTranRange.trnTranRangeSlide)
 				{
 					Slide slide = (Slide)m_Prsn.Application.ActiveWindow.View.Slide;
 					if (m_bStopTran == true) 
@@ -364,7 +364,7 @@ namespace ralvoRix
 
 			try
 			{
-				if (m_udtOptions.lngTranRange == ezTransSet.trnTranRange.trnTR_SelectedRange)
+				if (m_udtOptions.lngTranRange == ezTransSet.trnTranRange.trnTranRangeSelect)
 				{
 					Selection selection = m_Prsn.Application.ActiveWindow.Selection;
 					switch (selection.Type)
@@ -692,7 +692,7 @@ namespace ralvoRix
 								{
 									strTrnInfo = strTrnInfo + m_arySentInfo[m_iSentToTran].strLFMarkList;
 								}
-								else if (m_udtOptions.eTranMode == eTrnMode.trnMD_ALL_KOR_ENG || ezTransSet.IsTrnTrgKor(m_udtOptions.eTranMode))
+								else if (m_udtOptions.eTranMode == eTrnMode.TrnModeKE || ezTransSet.IsTrnTrgKor(m_udtOptions.eTranMode))
 								{
 									strTrnInfo = strTrnInfo + " ";
 								}

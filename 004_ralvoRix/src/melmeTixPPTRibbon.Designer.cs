@@ -9,6 +9,7 @@ using System.Globalization;
 
 using ezTrans;
 using MultiLang;
+using ml = MultiLang.Localizer;
 using jaldaLor;
 
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;

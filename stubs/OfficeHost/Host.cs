@@ -4,7 +4,8 @@
 // Usage: mono OfficeHost.exe excel|word|powerpoint FILE [COMMAND...]
 //   click:ID             a ribbon button's Click (a button in a gallery raises the gallery's ButtonClick)
 //   pick:GALLERY=TAG     selects that item of a gallery and raises the gallery's Click
-//   select:WHAT          the user's selection: Excel A1:B3, Word START-END character offsets
+//   select:WHAT          the user's selection: Excel A1:B3, Word START-END character offsets,
+//                        PowerPoint slides:1,3 or shape:SLIDE.SHAPE (text:SLIDE.SHAPE, its text)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,6 +13,7 @@ using System.Linq;
 using Microsoft.Office.Tools.Ribbon;
 using Excel = Microsoft.Office.Interop.Excel;
 using Word = Microsoft.Office.Interop.Word;
+using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 namespace OfficeHost
 {
@@ -71,6 +73,30 @@ namespace OfficeHost
                     {
                         foreach (Word.Document doc in app.Documents)
                             a_output.Write("== " + doc.Name + "\n" + doc.Range().Text.Replace('\r', '\n'));
+                    };
+                    break;
+                }
+                case "powerpoint":
+                {
+                    var app = new PowerPoint.Application();
+                    app.Presentations.Open2007(args[1]);
+                    var addin = new ralvoRix.ThisAddIn(app);
+                    addin.ThisAddIn_Startup(addin, EventArgs.Empty);
+                    ribbon = addin.Ribbon;
+                    application = app;
+                    select = what =>
+                    {
+                        string[] aryPart = what.Split(':');
+                        int[] aryNum = aryPart[1].Split(',', '.').Select(int.Parse).ToArray();
+                        if (aryPart[0] == "slides")
+                            app.ActiveWindow.SelectSlides(aryNum);
+                        else
+                            app.ActiveWindow.SelectShape(aryNum[0], aryNum[1], aryPart[0] == "text");
+                    };
+                    print = () =>
+                    {
+                        foreach (PowerPoint.Presentation prsn in app.Presentations)
+                            a_output.Write("== " + prsn.Name + "\n" + prsn.ToText());
                     };
                     break;
                 }

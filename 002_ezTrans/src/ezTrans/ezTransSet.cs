@@ -182,7 +182,8 @@ namespace ezTrans
             /// and sheet outputs.
             /// </summary>
             trnOutputClipboard = 10,
-            trnOutputPopupWindow
+            trnOutputPopupWindow,
+            trnOutputNextLine
         };
 
         public enum trnAlignType
