@@ -35,7 +35,6 @@ namespace Microsoft.Office.Interop.Excel
         internal Workbook m_active;
         internal Workbooks(Application a_app) { m_app = a_app; }
         public int Count { get { return m_books.Count; } }
-        public Workbook this[object a_index] { get { return a_index is int ? m_books[(int)a_index - 1] : m_books.First(b => b.Name == (string)a_index); } }
         public IEnumerator GetEnumerator() { return m_books.GetEnumerator(); }
 
         public Workbook Add()
@@ -71,12 +70,6 @@ namespace Microsoft.Office.Interop.Excel
             m_active = book;
             return book;
         }
-
-        internal void Remove(Workbook a_book)
-        {
-            m_books.Remove(a_book);
-            if (m_active == a_book) m_active = m_books.LastOrDefault();
-        }
     }
 
     public class Workbook
@@ -105,15 +98,6 @@ namespace Microsoft.Office.Interop.Excel
         public object Colors { get; set; }
 
         public void Activate() { Application.Workbooks.m_active = this; }
-
-        public void Close() { Application.Workbooks.Remove(this); }
-
-        public void SaveAs(string a_strFileName)
-        {
-            File.WriteAllText(a_strFileName, ToText());
-            FullName = Path.GetFullPath(a_strFileName);
-            Name = Path.GetFileName(a_strFileName);
-        }
 
         /// <summary>The workbook in its file format.</summary>
         public string ToText()
@@ -202,7 +186,6 @@ namespace Microsoft.Office.Interop.Excel
 
         public string Name { get; set; }
         public Workbook Parent { get { return m_book; } }
-        public Application Application { get { return m_book.Application; } }
         public int Index { get { return m_book.m_sheets.IndexOf(this) + 1; } }
         public Range UsedRange { get { return new Range(this, 1, 1, Math.Max(1, MaxRow), Math.Max(1, MaxCol)); } }
 
@@ -219,13 +202,6 @@ namespace Microsoft.Office.Interop.Excel
             Match m = Regex.Match(a_strCell.Trim().ToUpperInvariant(), @"^\$?([A-Z]+)\$?(\d+)$");
             int nCol = m.Groups[1].Value.Aggregate(0, (n, c) => n * 26 + (c - 'A' + 1));
             return new[] { int.Parse(m.Groups[2].Value), nCol };
-        }
-
-        public void Activate()
-        {
-            m_book.m_activeSheet = this;
-            m_book.m_selection = get_Range("A1");
-            m_book.Activate();
         }
 
         /// <summary>With no position, copies the sheet into a new workbook, which becomes active.</summary>
@@ -254,10 +230,6 @@ namespace Microsoft.Office.Interop.Excel
         IEnumerable<Cell> AllCells { get { for (int r = m_r1; r <= m_r2; r++) for (int c = m_c1; c <= m_c2; c++) yield return m_sheet.CellAt(r, c); } }
         Cell First { get { return m_sheet.CellAt(m_r1, m_c1); } }
 
-        public Worksheet Worksheet { get { return m_sheet; } }
-        public Application Application { get { return m_sheet.Application; } }
-        public int Row { get { return m_r1; } }
-        public int Column { get { return m_c1; } }
         public int Count { get { return (m_r2 - m_r1 + 1) * (m_c2 - m_c1 + 1); } }
         /// <summary>The single cells, row by row.</summary>
         public Range Cells { get { return this; } }
@@ -271,7 +243,6 @@ namespace Microsoft.Office.Interop.Excel
             get { return First.Value; }
             set { foreach (var cell in AllCells) cell.Value = value; }
         }
-        public string Text { get { return Cell.Format(First.Value); } }
         /// <summary>True when the first cell holds a formula.</summary>
         public object HasFormula { get { return First.Value is string && ((string)First.Value).StartsWith("="); } }
         /// <summary>True when every cell is merged, false when none is, DBNull when mixed.</summary>
@@ -306,7 +277,6 @@ namespace Microsoft.Office.Interop.Excel
     {
         internal Window(Workbook a_book) { Workbook = a_book; }
         public Workbook Workbook { get; private set; }
-        public string Caption { get { return Workbook.Name; } }
         public XlWindowState WindowState { get; set; } = XlWindowState.xlNormal;
         public double Left { get; set; }
         public double Top { get; set; }
@@ -315,13 +285,11 @@ namespace Microsoft.Office.Interop.Excel
         public void Activate() { Workbook.Activate(); }
     }
 
-    public class Windows : IEnumerable
+    public class Windows
     {
         readonly List<Window> m_windows;
         internal Windows(List<Window> a_windows) { m_windows = a_windows; }
         public int Count { get { return m_windows.Count; } }
-        public Window this[object a_index] { get { return m_windows[(int)a_index - 1]; } }
-        public IEnumerator GetEnumerator() { return m_windows.GetEnumerator(); }
 
         /// <summary>Lays the windows side by side (vertical) or one above the other (horizontal).</summary>
         public void Arrange(XlArrangeStyle ArrangeStyle, object ActiveWorkbook, object SyncHorizontal, object SyncVertical)

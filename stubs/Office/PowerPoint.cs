@@ -122,7 +122,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal Slide(Presentation a_prsn, int a_nID) { m_prsn = a_prsn; SlideID = a_nID; Shapes = new Shapes(); }
         public int SlideID { get; private set; }
         public Shapes Shapes { get; private set; }
-        public int SlideIndex { get { return m_prsn.Slides.m_list.IndexOf(this) + 1; } }
         public void Delete() { m_prsn.Slides.m_list.Remove(this); }
     }
 
@@ -284,7 +283,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         readonly DocumentWindow m_window;
         internal ShapeRange(DocumentWindow a_window, List<Shape> a_list) { m_window = a_window; m_list = a_list; }
         public int Count { get { return m_list.Count; } }
-        public Shape this[int a_nIndex] { get { return m_list[a_nIndex - 1]; } }
         public TextFrame TextFrame { get { return m_list[0].TextFrame; } }
         public IEnumerator GetEnumerator() { return m_list.GetEnumerator(); }
         /// <summary>Selects the shapes themselves rather than text inside them.</summary>
@@ -310,7 +308,6 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         readonly Presentation m_prsn;
         internal DocumentWindow(Presentation a_prsn) { m_prsn = a_prsn; Selection = new Selection(); View = new View(); }
-        public Presentation Presentation { get { return m_prsn; } }
         public Selection Selection { get; private set; }
         public View View { get; private set; }
         public PpWindowState WindowState { get; set; } = PpWindowState.ppWindowNormal;

@@ -59,7 +59,6 @@ namespace Microsoft.Office.Interop.Word
         internal Document m_active;
         internal Documents(Application a_app) { m_app = a_app; }
         public int Count { get { return m_docs.Count; } }
-        public Document this[object a_index] { get { return a_index is int ? m_docs[(int)a_index - 1] : m_docs.First(d => d.Name == (string)a_index); } }
         public IEnumerator GetEnumerator() { return m_docs.GetEnumerator(); }
 
         public Document Add(ref object Template, ref object NewTemplate, ref object DocumentType, ref object Visible)
@@ -124,15 +123,11 @@ namespace Microsoft.Office.Interop.Word
         public string FullName { get; set; }
         public Window ActiveWindow { get; private set; }
         public WdProtectionType ProtectionType { get; set; } = WdProtectionType.wdNoProtection;
-        public Range Content { get { return Range(); } }
         public Range Range() { return new Range(this, 0, m_text.Length); }
         public Range Range(ref object Start, ref object End)
         {
             return new Range(this, Start is int ? (int)Start : 0, End is int ? (int)End : m_text.Length);
         }
-        public Paragraphs Paragraphs { get { return Range().Paragraphs; } }
-        public Sentences Sentences { get { return Range().Sentences; } }
-        public Characters Characters { get { return Range().Characters; } }
         public StoryRanges StoryRanges { get { return new StoryRanges(Range()); } }
         public Sections Sections { get { return new Sections(this); } }
         public Notes Footnotes { get { return new Notes(); } }
@@ -146,14 +141,6 @@ namespace Microsoft.Office.Interop.Word
         public void Close(ref object SaveChanges, object OriginalFormat, object RouteDocument)
         {
             Application.Documents.Remove(this);
-        }
-
-        /// <summary>Writes the text, one paragraph a line.</summary>
-        public void SaveAs(string a_strFileName)
-        {
-            File.WriteAllText(a_strFileName, m_text.ToString().TrimEnd('\r').Replace("\r", "\n") + "\n");
-            FullName = Path.GetFullPath(a_strFileName);
-            Name = Path.GetFileName(a_strFileName);
         }
 
         internal Range Track(Range a_rng)
@@ -232,7 +219,6 @@ namespace Microsoft.Office.Interop.Word
         public Selection Selection { get; private set; }
         public View View { get; private set; }
         public bool Visible { get; set; } = true;
-        public string Caption { get { return Document.Name; } }
         public WdWindowState WindowState { get; set; }
         public int Left { get; set; }
         public int Top { get; set; }
@@ -242,13 +228,11 @@ namespace Microsoft.Office.Interop.Word
         public void ScrollIntoView(object obj, ref object Start) { }
     }
 
-    public class Windows : IEnumerable
+    public class Windows
     {
         readonly List<Window> m_windows;
         internal Windows(List<Window> a_windows) { m_windows = a_windows; }
         public int Count { get { return m_windows.Count; } }
-        public Window this[object a_index] { get { return m_windows[(int)a_index - 1]; } }
-        public IEnumerator GetEnumerator() { return m_windows.GetEnumerator(); }
     }
 
     public class View
