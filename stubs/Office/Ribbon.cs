@@ -34,10 +34,8 @@ namespace Microsoft.Office.Tools.Ribbon
         public string Label { get; set; }
         public string ScreenTip { get; set; }
         public string SuperTip { get; set; }
-        public string KeyTip { get; set; }
         public Image Image { get; set; }
         public bool ShowImage { get; set; }
-        public bool ShowLabel { get; set; }
         public bool Enabled { get { return m_bEnabled; } set { m_bEnabled = value; } }
         public bool Visible { get { return m_bVisible; } set { m_bVisible = value; } }
         public RibbonControlSize ControlSize { get; set; }
@@ -75,8 +73,6 @@ namespace Microsoft.Office.Tools.Ribbon
         public int RowCount { get; set; }
         public Size ItemImageSize { get; set; }
         public bool ShowItemSelection { get; set; }
-        public bool ShowItemLabel { get; set; }
-        public bool ShowItemImage { get; set; }
 
         /// <summary>The chosen item; before any choice (or once it is removed), the first item.</summary>
         public RibbonDropDownItem SelectedItem
@@ -102,20 +98,13 @@ namespace Microsoft.Office.Tools.Ribbon
         }
     }
 
-    public class RibbonDialogLauncher : RibbonComponent
-    {
-        public string ScreenTip { get; set; }
-        public string SuperTip { get; set; }
-        public Image Image { get; set; }
-    }
+    public class RibbonDialogLauncher : RibbonComponent { }
 
     public class RibbonGroup : RibbonComponent
     {
         public IList<RibbonControl> Items { get; } = new List<RibbonControl>();
         public string Label { get; set; }
-        public bool Visible { get; set; } = true;
         public RibbonDialogLauncher DialogLauncher { get; set; }
-        public event EventHandler<RibbonControlEventArgs> DialogLauncherClick;
     }
 
     public class RibbonPosition
@@ -128,7 +117,6 @@ namespace Microsoft.Office.Tools.Ribbon
     {
         public IList<RibbonGroup> Groups { get; } = new List<RibbonGroup>();
         public string Label { get; set; }
-        public string KeyTip { get; set; }
         public RibbonPosition Position { get; set; }
     }
 
