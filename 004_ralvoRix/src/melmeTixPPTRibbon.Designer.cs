@@ -239,6 +239,7 @@ namespace ralvoRix
             this.mnuTrnType.Items.Add(ribbonDropDownItemImpl10);
             resources.ApplyResources(this.mnuTrnType, "mnuTrnType");
             this.mnuTrnType.Name = "mnuTrnType";
+            this.mnuTrnType.Tag = "TrnOverwrite";
             this.mnuTrnType.ShowImage = true;
             this.mnuTrnType.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.OnTrnRangeClicked);
             // 

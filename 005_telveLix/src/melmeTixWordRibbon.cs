@@ -240,6 +240,7 @@ namespace telveLix
             this.mnuTrnType.Items.Add(ribbonDropDownItem9);
             this.mnuTrnType.Items.Add(ribbonDropDownItem10);
             this.mnuTrnType.Name = "mnuTrnType";
+            this.mnuTrnType.Tag = "TrnOrgNTrn";
             this.mnuTrnType.ShowImage = true;
             this.mnuTrnType.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.OnLayoutClicked);
             // 

@@ -51,7 +51,14 @@ namespace ezTrans.Tests
             Assert.Equal(10, TestEnv.Field<NumericUpDown>(form, "lbFontSize").Value);
             Assert.Equal(Color.Black.ToArgb(), TestEnv.Field<Label>(form, "lblFontColor").BackColor.ToArgb());
             Assert.False(TestEnv.Field<Button>(form, "btnColorPicker").Enabled);
-            form.Close();
+
+            TestEnv.Field<TabControl>(form, "tab2").SelectedIndex = 1;
+            TestEnv.Field<RadioButton>(form, "rbtnTranAllOnCurWin").Checked = true;
+            TestEnv.Field<RadioButton>(form, "rbtnNoTranTextbox").Checked = true;
+            TestEnv.Field<Button>(form, "btnReset").PerformClick();
+            TestEnv.Field<Button>(form, "btnClose").PerformClick();
+            Assert.Equal("True", IniFile.ReadEnvInfoFromIniFile("MSExcel", "TranAllWithNewWin"));
+            Assert.Equal("True", IniFile.ReadEnvInfoFromIniFile("MSExcel", "TranAllTextbox"));
         }
     }
 }

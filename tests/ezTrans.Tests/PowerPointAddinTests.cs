@@ -36,11 +36,13 @@ namespace ezTrans.Tests
         }
 
         [Fact]
-        public void SelectedShapeOrTextIsOverwrittenOrKeptBesideItsTranslation()
+        public void CurrentSlideOrSelectedShapeIsOverwrittenAsShownAtStartOrTextKeptBesideItsTranslation()
         {
             HostRun.SignedIn();
+            Assert.StartsWith("== " + m_strName + "\nHello world.  good morning! \nhello world. \n---\n번역 테스트", Run(null, "click:btnTranslate"));
+            HostRun.SignedIn();
             Assert.StartsWith("== " + m_strName + "\nHello world.  good morning! \nhello world.\n---\n번역 테스트",
-                              Run(null, "pick:mnuTrnType=TrnOverwrite", "select:shape:1.1", "click:btnTranslate"));
+                              Run(null, "select:shape:1.1", "click:btnTranslate"));
             HostRun.SignedIn();
             Assert.StartsWith("== " + m_strName + "\n안녕하세요 세계.  Hello world.  좋은 아침! good morning! \nhello world.\n---\n",
                               Run(null, "pick:mnuTrnType=TrnOrgNTrn", "select:text:1.1", "click:btnTranslate"));

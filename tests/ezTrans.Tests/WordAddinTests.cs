@@ -27,14 +27,15 @@ namespace ezTrans.Tests
         }
 
         [Fact]
-        public void SelectionIsOverwrittenOrKeptBesideItsTranslation()
+        public void SelectionIsKeptBesideItsTranslationAsShownAtStartOrOverwritten()
         {
+            HostRun.SignedIn();
+            using (new DialogDriver())
+                Assert.Equal("== " + m_strName + "\n안녕하세요 세계.  Hello world. 좋은 아침!\nhello world.\n번역 테스트 문서입니다.\n",
+                             Run(null, "select:0-10", "click:btnTranslate"));
             HostRun.SignedIn();
             Assert.Equal("== " + m_strName + "\nHello world. 좋은 아침!\nhello world.\n번역 테스트 문서입니다.\n",
                          Run(null, "select:0-10", "pick:mnuTrnType=TrnOverwrite", "click:btnTranslate"));
-            HostRun.SignedIn();
-            Assert.Equal("== " + m_strName + "\n안녕하세요 세계.  Hello world. 좋은 아침!\nhello world.\n번역 테스트 문서입니다.\n",
-                         Run(null, "select:0-10", "pick:mnuTrnType=TrnOrgNTrn", "click:btnTranslate"));
         }
 
         [Fact]

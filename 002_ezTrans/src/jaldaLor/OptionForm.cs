@@ -309,6 +309,7 @@ namespace jaldaLor
 			this.tpEtc.Controls.Add(this.groupBox1);
 			resources.ApplyResources(this.tpEtc, "tpEtc");
 			this.tpEtc.Name = "tpEtc";
+			this.tpEtc.Tag = "Etc";
 			this.tpEtc.UseVisualStyleBackColor = true;
 			// 
 			// groupBox2
