@@ -255,6 +255,7 @@ namespace telveLix
             resources.ApplyResources(this.mnuTrnWholeDoc, "mnuTrnWholeDoc");
             this.mnuTrnWholeDoc.Name = "mnuTrnWholeDoc";
             this.mnuTrnWholeDoc.ShowImage = true;
+            this.mnuTrnWholeDoc.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.btnTranslate_Click);
             // 
             // mnuLangType
             // 
@@ -430,11 +431,11 @@ namespace telveLix
                 if (!CheckTranStatus())
                     return;
 
-                // An insertion point or no selection means the whole document is translated.
-                // Otherwise only the selection is, and bWholeDoc becomes false.
+                // The whole-document button, an insertion point or no selection means the whole
+                // document is translated. Otherwise only the selection is, and bWholeDoc becomes false.
                 OWord.Selection oSelection = Globals.ThisAddIn.Application.ActiveWindow.Selection;
                 // 선택된 영역이 없는 경우
-                if( oSelection.Type == OWord.WdSelectionType.wdSelectionIP || oSelection.Type == OWord.WdSelectionType.wdNoSelection )
+                if( sender == mnuTrnWholeDoc || oSelection.Type == OWord.WdSelectionType.wdSelectionIP || oSelection.Type == OWord.WdSelectionType.wdNoSelection )
                 {
                     // 이전에 전체문서를 새창에서 번역했는지 체크
                     if (!HasInfoOfTranAllWithNewWin())

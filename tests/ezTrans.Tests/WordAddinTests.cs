@@ -24,6 +24,8 @@ namespace ezTrans.Tests
             HostRun.SignedIn();
             Assert.Equal("== " + m_strName + "\n" + Doc + "== Document2\n" + Translated, Run(null, "click:btnTranslate"));
             Assert.Equal("True", IniFile.ReadEnvInfoFromIniFile("MSWord", "TranAllWithNewWin"));
+            HostRun.SignedIn();
+            Assert.Equal("== " + m_strName + "\n" + Doc + "== Document2\n" + Translated, Run(null, "select:0-10", "click:mnuTrnWholeDoc"));
         }
 
         [Fact]
