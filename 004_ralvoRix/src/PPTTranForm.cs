@@ -1441,6 +1441,7 @@ namespace ralvoRix
 				bResult = true;
 			}
 
+			m_Timer.Stop();
 			return bResult;
 		}
 	
@@ -1454,7 +1455,8 @@ namespace ralvoRix
 				m_nCurProgressStatusCnt = m_nTotalSentCnt;
 			}
 			UpdateProgBarStatus(m_nCurProgressStatusCnt, m_nTotalSentCnt);
-			// The timer stops itself on the first tick after the stop flag is set.
+			// TranSentInfoList stops the timer when its requests are done; the timer also stops
+			// itself on the first tick after the stop flag is set.
 			if (m_bStopTran == true) 
 			{
 				m_Timer.Stop();
