@@ -438,10 +438,13 @@ namespace ezTransGateCliWeb
             }
             catch (WebException ex)
             {
+                m_nResult = 0;
+                _strMessage = ex.Message;
                 if (ex.Status == WebExceptionStatus.ProtocolError && ex.Response != null)
                 {
                     HttpWebResponse errorResponse = (HttpWebResponse)ex.Response;
                     var statusCode = errorResponse.StatusCode;
+                    errorResponse.Close();
                 }
                 return false;
             }
@@ -546,11 +549,7 @@ namespace ezTransGateCliWeb
 
             return bRet;
         }
-        public bool ezLangNormalize(string _strLang, string _strLangNor, ref string _strMessage)
-        {
-            return this.ezLangNormalize(_strLang, ref _strLangNor, ref _strMessage);
-        }
-        bool ezLangNormalize(string _strLang, ref string _strLangNor, ref string _strMessage)
+        public bool ezLangNormalize(string _strLang, ref string _strLangNor, ref string _strMessage)
         {
             if (_strLang.Trim().CompareTo("") == 0)
             {
@@ -583,7 +582,8 @@ namespace ezTransGateCliWeb
         {
             int n = 0;
             System.Net.NetworkInformation.NetworkInterface[] NICs = System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces();
-            System.Net.NetworkInformation.PhysicalAddress pAddr = NICs[n].GetPhysicalAddress();
+            while (n < NICs.Length && NICs[n].GetPhysicalAddress().GetAddressBytes().Length == 0) n++;
+            System.Net.NetworkInformation.PhysicalAddress pAddr = n < NICs.Length ? NICs[n].GetPhysicalAddress() : System.Net.NetworkInformation.PhysicalAddress.None;
             // Raw
             byte[] bMac = pAddr.GetAddressBytes();
 

@@ -71,6 +71,9 @@ namespace ezTrans.Tests
             Assert.False(cli.ezSetLangmode("", "", ref strMsg));
             Assert.False(cli.ezTranslate("token", "text", "", "ENG", ref strResult, ref strMsg));
             Assert.Equal("언어권 선택이 안 되어져 있습니다.", strMsg);
+            string strLang = null;
+            Assert.True(cli.ezLangNormalize("JPN", ref strLang, ref strMsg));
+            Assert.Equal("ja", strLang);
         }
     }
 }
