@@ -591,7 +591,9 @@ namespace telveLix
                 ezTransRibbonCommon.SetButtonEnable(true);
             }
             catch (Exception )
-            {                
+            {
+                ezTransRibbonCommon.SetButtonEnable(true);
+                throw;
             }
 
         }
@@ -1007,7 +1009,7 @@ namespace telveLix
             // to Bitmap, so the pixels are compared in the same decoded form.
             MemoryStream ms1 = new MemoryStream((byte[])converter.ConvertTo(this.btnLogin.Image, typeof(byte[])));
             // A Bitmap built from a stream needs that stream open for its whole lifetime, so ms1
-            // to ms3 are not disposed here.
+            // to ms3 are not disposed here; the bitmaps are disposed once compared.
             Bitmap bmp1 = new Bitmap(ms1);
 
             // login Image
@@ -1035,6 +1037,7 @@ namespace telveLix
                     valid = true;
                 }
             }
+            bmp1.Dispose(); bmpLogin.Dispose(); bmpLogout.Dispose();
 
             if (!valid)
             {
