@@ -135,12 +135,12 @@ namespace melmeTixExcelAddin
 
         private bool CheckTranStatus()
         {
-            // This is captured before the workbook count check and can be null when no workbook is
-            // open. The handlers read it only after this method returns true.
+            // This is captured before the workbook count check and is null when no workbook is
+            // open or only hidden ones are. The handlers read it only after this method returns true.
             m_wbkSrc = Globals.ThisAddIn.Application.ActiveWorkbook;
 
             // 편집할 파일이 있는지 체크
-            if (Globals.ThisAddIn.Application.Workbooks.Count < 1)
+            if (Globals.ThisAddIn.Application.Workbooks.Count < 1 || m_wbkSrc == null)
             {   // 번역할 문서가 없습니다.
                 System.Windows.Forms.MessageBox.Show(Resources.DOC_TO_TRN_NOT_FOUND, Resources.APP_TITLE, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                 return false;
@@ -369,6 +369,7 @@ namespace melmeTixExcelAddin
                 oForm.ShowDialog();
                 ezTrans.ezTransRibbonCommon.SetButtonEnable(true);
             }
+            oForm.Dispose();
         }
 
         private void btnLogin_Click(object sender, RibbonControlEventArgs e)
@@ -770,6 +771,7 @@ namespace melmeTixExcelAddin
                     bCheckState = true;
                 }
             }
+            loginStateBitmap.Dispose(); loginBitmap.Dispose(); logoutBitmap.Dispose();
 
 
             // The image and the stored token disagree, so the button is rebuilt from the token and
