@@ -194,7 +194,7 @@ namespace ralvoRix
 			m_Prsn = presentation;
 			// Version is a string such as "16.0", which becomes 16. The value 11 selects the
 			// "\r\n" handling when writing paragraphs.
-			m_nOfficeVer = Convert.ToInt32(Convert.ToDouble(m_Prsn.Application.Version));
+			m_nOfficeVer = Convert.ToInt32(Convert.ToDouble(m_Prsn.Application.Version, System.Globalization.CultureInfo.InvariantCulture));
 
 			//
 			// Windows フォーム デザイナ サポートに必要です。
@@ -214,6 +214,7 @@ namespace ralvoRix
 			m_Timer = new System.Timers.Timer(10000);
 			// Hook up the Elapsed event for the timer. 
 			m_Timer.Interval = 100;
+			m_Timer.SynchronizingObject = this;
 			m_Timer.Elapsed += new System.Timers.ElapsedEventHandler(OnTimer);
 
 			ezTransSet.GetDefaultAddinOptions(ref m_udtOptions);
@@ -321,7 +322,7 @@ namespace ralvoRix
 			}
 			catch (Exception)
 			{
-				bResult = false;
+				return false;
 			}
 			if (this.m_udtOptions.bPreTranMode_1stLoop == true)
 			{
@@ -331,6 +332,8 @@ namespace ralvoRix
 				// With nothing gathered it becomes -1, and TranSentInfoList returns at once.
 				m_iSentToTran--;
 			}
+			// A shape that fails on its own, such as one whose TextFrame cannot be read, does not
+			// fail the pass.
 			bResult = true;
 			return bResult;
 		}	// TrnInPreTranModeByTwoStepMethod()
@@ -832,8 +835,9 @@ namespace ralvoRix
                     this.m_TrnStrTbl = null;
 				}
 			}
-			catch (System.Exception)
+			catch (System.Exception err)
 			{
+				MessageBox.Show(err.Message, jaldaLor.Properties.Resources.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 			// Setting the stop flag also lets OnTimer stop the timer on its next tick.
 			m_bStopTran = true;   // for Stop Thread
@@ -1434,11 +1438,11 @@ namespace ralvoRix
 			catch (System.ArgumentOutOfRangeException e)
 			{
 				Console.WriteLine("Error: {0}", e.Message);
-				bResult = true;
+				bResult = false;
 			}
 			catch (System.Exception )
 			{
-				bResult = true;
+				bResult = false;
 			}
 
 			m_Timer.Stop();
@@ -1447,8 +1451,8 @@ namespace ralvoRix
 	
 		private void OnTimer(Object sender, EventArgs e)
 		{
-			// Each tick adds 2 sentences, capped at m_nTotalSentCnt. Elapsed is raised on a
-			// thread-pool thread because no SynchronizingObject is set.
+			// Each tick adds 2 sentences, capped at m_nTotalSentCnt. Elapsed is raised on the
+			// form's thread through SynchronizingObject.
 			m_nCurProgressStatusCnt += 2;
 			if (m_nCurProgressStatusCnt > m_nTotalSentCnt)
 			{

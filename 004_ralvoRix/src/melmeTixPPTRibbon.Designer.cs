@@ -673,7 +673,7 @@ namespace ralvoRix
                 // 원문도 함게 보기
                 if (selPre.Type == PowerPoint.PpSelectionType.ppSelectionSlides)
                 {
-                    m_strFileNameOnly = m_prsnSrc.Name.Substring(0, m_prsnSrc.Name.LastIndexOf("."));
+                    m_strFileNameOnly = Path.GetFileNameWithoutExtension(m_prsnSrc.Name);
                     m_strSrcName = m_prsnSrc.Name;
                     m_strSaveAsFullName = ((PowerPoint.Presentation)Globals.ThisAddIn.Application.ActivePresentation).Path + "\\" + m_strFileNameOnly + "(" + ((string)mnuSrcLang.Tag).ToString() + "-" + ((string)mnuTrgLang.Tag).ToString() + ")";
                     m_strSaveAsName = m_strFileNameOnly + "(" + ((string)mnuSrcLang.Tag).ToString() + "-" + ((string)mnuTrgLang.Tag).ToString() + ")";
@@ -714,8 +714,9 @@ namespace ralvoRix
                 if (ezTransGateCli.ezTGIsConn(false))
                     IniFile.WriteEnvInfoToIniFile("MSOffice", "AuthToken", ezTransGateCli.ezTG_getToken());
             }
-            catch (System.Exception)
+            catch (System.Exception error)
             {
+                MessageBox.Show(error.Message, jaldaLor.Properties.Resources.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -778,7 +779,7 @@ namespace ralvoRix
                 if (!CheckTranStatus())
                     return;
 
-                m_strFileNameOnly = m_prsnSrc.Name.Substring(0, m_prsnSrc.Name.LastIndexOf("."));
+                m_strFileNameOnly = Path.GetFileNameWithoutExtension(m_prsnSrc.Name);
                 m_strSrcName = m_prsnSrc.Name;
                 m_strSaveAsFullName = ((PowerPoint.Presentation)Globals.ThisAddIn.Application.ActivePresentation).Path + "\\" + m_strFileNameOnly + "(" + ((string)mnuSrcLang.Tag).ToString() + "-" + ((string)mnuTrgLang.Tag).ToString() + ")";
                 // 확장자 제외 파일명 + (출발어 - 도착어)
@@ -834,6 +835,7 @@ namespace ralvoRix
                 tranFormImpl.ShowDialog();
                 ezTransRibbonCommon.SetButtonEnable(true);
             }
+            tranFormImpl.Dispose();
         }
 
         private void SetCursorPosToSelectionRange()
@@ -1214,6 +1216,7 @@ namespace ralvoRix
                 if (strAuthToken != null && strAuthToken != "")
                     bValidAuthToken = true;
             }
+            bm_lb.Dispose(); bm_lbin.Dispose(); bm_lbout.Dispose();
 
             if (!bValidAuthToken)
             {
@@ -1246,7 +1249,8 @@ namespace ralvoRix
 
         private void runTimer()
         {
-            // Create a timer with a one second interval.
+            // Create a timer with a one second interval, in place of the last one.
+            if (m_timer != null) m_timer.Dispose();
             m_timer = new System.Timers.Timer();
             m_timer.Interval = 1000;
 

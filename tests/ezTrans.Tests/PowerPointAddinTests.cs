@@ -25,6 +25,12 @@ namespace ezTrans.Tests
             Assert.Equal("== " + m_strCopy + "\nHello world.  good morning! \nhello world. \n---\ntranslation test 문서입니다. \n== " + m_strName + "\n" + Deck,
                          Run(null, "click:mnuTrnWholeDoc"));
             Assert.Equal(Deck, File.ReadAllText(Path.Combine(Path.GetDirectoryName(m_strFile), m_strCopy)));
+
+            // a name without an extension, as a presentation never saved has
+            string strBare = HostRun.File("", Deck);
+            HostRun.SignedIn();
+            using (new DialogDriver())
+                Assert.StartsWith("== " + Path.GetFileName(strBare) + "(KOR-ENG)\nHello world.", HostRun.Run(Host, strBare, null, "click:mnuTrnWholeDoc"));
         }
 
         [Fact]
@@ -33,6 +39,10 @@ namespace ezTrans.Tests
             HostRun.SignedIn();
             Assert.Equal("== " + m_strCopy + "\ntranslation test 문서입니다. \n== " + m_strName + "\n" + Deck,
                          Run(null, "select:slides:2", "click:btnTranslate"));
+            string strBare = HostRun.File("", Deck);
+            HostRun.SignedIn();
+            using (new DialogDriver())
+                Assert.StartsWith("== " + Path.GetFileName(strBare) + "(KOR-ENG)\ntranslation test", HostRun.Run(Host, strBare, null, "select:slides:2", "click:btnTranslate"));
         }
 
         [Fact]
