@@ -95,5 +95,20 @@ namespace ezTrans.Tests
             Assert.True(ezTransSet.TranOneSentence(eTrnMode.TrnModeKJ, ref info, false));
             Assert.Equal("こんにちは 世界.", info.strTranText); // no space before a Japanese sentence
         }
+
+        [Fact]
+        public void ClipboardIsPutBackAfterTheCopy()
+        {
+            System.Windows.Forms.Clipboard.SetText("원문", System.Windows.Forms.TextDataFormat.UnicodeText);
+            Assert.True(ezTransSet.SaveClipboard());
+            System.Windows.Forms.Clipboard.SetText("복사");
+            Assert.True(ezTransSet.RestoreClipboard());
+            Assert.Equal("원문", System.Windows.Forms.Clipboard.GetText());
+
+            // a clipboard left empty is put back empty
+            System.Windows.Forms.Clipboard.Clear();
+            Assert.True(ezTransSet.SaveClipboard());
+            Assert.True(ezTransSet.RestoreClipboard());
+        }
     }
 }

@@ -121,9 +121,9 @@ namespace ezTrans
         public void Initialize()
         {
             m_nCount = 0;
-            // Array.Initialize does not clear struct fields, so old texts stay in the slots until
-            // they are overwritten.
+            // Array.Initialize does not clear struct fields, so the slots are cleared as well.
             SentInfoList.Initialize();
+            System.Array.Clear(SentInfoList, 0, SentInfoList.Length);
             m_strSendData.Length = 0;
         }
 

@@ -152,9 +152,7 @@ namespace ezTrans
 			if(ezTGIsConn(true) == true)
 			{
                 string retError = string.Empty;
-                // The error text is discarded here, so ezTG_getErrMsg keeps whatever message was
-                // stored before.
-                bRet = s_ezClieWeb.ezSetTranType(a_nTranType, ref retError);
+                bRet = s_ezClieWeb.ezSetTranType(a_nTranType, ref s_strErrMsg);
 			}
 
 			return bRet;

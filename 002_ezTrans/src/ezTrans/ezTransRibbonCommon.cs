@@ -243,8 +243,8 @@ namespace ezTrans
                 }
 
 
-                // This decision uses the abbreviations read before the adjustment above.
-                if (strOrigLangAbbr == "JPN" || strTranLangAbbr == "JPN")
+                // This decision reads the combos again, after the adjustment above.
+                if ((m_cbOrig.SelectedItem as string) == "일본어" || (m_cbTran.SelectedItem as string) == "일본어")
                     m_cbSentType.Enabled = false;	// no sentence type for Japanese
                 else
                     m_cbSentType.Enabled = true;
@@ -459,8 +459,7 @@ namespace ezTrans
                     }
                 }
 
-                // Only the IE path stores a sentence type. The ribbon path writes an empty
-                // LangTypeTag.
+                // The IE path stores the combo's sentence type, the ribbon path the gallery's tag.
                 strLangTypeTag = (m_cbSentType.SelectedItem as string);
 
             }
@@ -470,6 +469,7 @@ namespace ezTrans
                 // always hold one by now.
                 strSrcLangTag = mnuSrcLang.SelectedItem.Tag.ToString();
                 strTgtLangTag = mnuTrgLang.SelectedItem.Tag.ToString();
+                strLangTypeTag = mnuLangType.SelectedItem.Tag.ToString();
             }
 
             IniFile.WriteEnvInfoToIniFile(m_strSectionName, "SrcLangTag", strSrcLangTag);
@@ -733,6 +733,7 @@ namespace ezTrans
                 jaldaLor.OptionForm optionForm = new jaldaLor.OptionForm(m_strSectionName);
                 if (optionForm.ShowDialog() == DialogResult.OK)
                     return;
+                optionForm.Dispose();
             }
             else if (e.Control.Id == "btnShowVersion")
             {

@@ -1120,6 +1120,7 @@ namespace ezTrans
                 /// 1. 변수 초기화
                 m_ClipboardImage = null;
                 m_strClipboardText = "";
+                m_ClipboardTextDataFormat = System.Windows.Forms.TextDataFormat.Text;
 
                 /// 2. 클립보드에 저장된 텍스트 또는 이미지 판단
                 /// 3. 텍스트 또는 이미지 저장(텍스트는 문자 인코딩 불일치 문제 때문에 각각 저장해야함)

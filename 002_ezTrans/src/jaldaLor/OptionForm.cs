@@ -62,6 +62,8 @@ namespace jaldaLor
 				{
 					components.Dispose();
 				}
+				if (FontForeColour != null) FontForeColour.Dispose();
+				foreach (System.Windows.Forms.FontCbo fcItem in cbFontName_Kor.Items) fcItem.FCFont.Dispose();
 			}
 
 			
@@ -553,6 +555,8 @@ namespace jaldaLor
                 // raises no CheckedChanged. It reads only the checkbox, so null arguments are
                 // fine.
                 chkApplyColor_CheckedChanged(eText, eventTmpArg);
+                OnApplyFontNameClicked(this.chkApplyFontName, eventTmpArg);
+                OnApplySizeClicked(this.chkApplyFontSize, eventTmpArg);
             }
             else
             {
@@ -672,6 +676,8 @@ namespace jaldaLor
 			// Same as in reset: Enabled must follow the loaded value even when Checked did not
 			// change.
 			chkApplyColor_CheckedChanged(eText, eventTmpArg);
+			OnApplyFontNameClicked(this.chkApplyFontName, eventTmpArg);
+			OnApplySizeClicked(this.chkApplyFontSize, eventTmpArg);
 		}
 
 		private void cbFont_MeasureItem(object sender, System.Windows.Forms.MeasureItemEventArgs e)
@@ -731,8 +737,8 @@ namespace jaldaLor
 		}
 
 		/// <summary>
-		/// Size entry is enabled only while its checkbox is ticked. Because this runs on Click,
-		/// values set in code do not reach it.
+		/// Size entry is enabled only while its checkbox is ticked. It runs on Click, and is called
+		/// directly after values are loaded or reset in code.
 		/// </summary>
 		private void OnApplySizeClicked(System.Object eventSender, System.EventArgs eventArgs)
 		{
@@ -760,6 +766,7 @@ namespace jaldaLor
             {
                 this.cbFontName_Kor.Enabled = true;
             }
+            this.cbFontName_Chs.Enabled = this.cbFontName_Jpn.Enabled = this.cbFontName_Eng.Enabled = this.cbFontName_Kor.Enabled;
         }
 		#endregion 
 

@@ -320,7 +320,10 @@ namespace jaldaLor
 
                 // TranMode 셋팅
                 if (ezTrans.ezTransGateCli.ezTGSetTranMode((int)m_udtOptions.eTranMode) == false)
+                {
+                    Close();
                     return;
+                }
 
                 // Loading and connecting come only after the mode is accepted. A failed connection
                 // closes the dialog before any copy is made.
@@ -854,6 +857,11 @@ namespace jaldaLor
                                                         MessageBox.Show(ezTransGateCli.ezTG_getErrMsg(), Resources.APP_TITLE,
                                                                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                                     }
+                                                    else
+                                                    {
+                                                        MessageBox.Show(Resources.STR_ERR_TRAN_FOOTER_FAILED, Resources.APP_TITLE,
+                                                                        MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                                    }
 
                                                     ezTransRibbonCommon.SaveEnvInfo();
                                                     m_bFailTran = true;
@@ -949,6 +957,7 @@ namespace jaldaLor
                         objFalse1 = Word.WdSaveOptions.wdDoNotSaveChanges;
                         ((Word._Document)docTran).Close(ref objFalse1, Type.Missing, Type.Missing);
                         docTran = null;
+                        m_docDest = null;
                     }
                     if (m_udtOptions.lngTranRange == ezTrans.ezTransSet.trnTranRange.trnTranRangeAll)
                     {
@@ -979,6 +988,8 @@ namespace jaldaLor
             {
                 exp.ToString();
                 string strTitle = exp.Source;
+                MessageBox.Show(exp.Message, Resources.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                m_bFailTran = true;
                 goto EXIT;
             }
             goto FINISH;
@@ -1001,6 +1012,7 @@ namespace jaldaLor
                     object objFalse;
                     objFalse = Word.WdSaveOptions.wdDoNotSaveChanges;
                     ((Word._Document)docTran).Close(ref objFalse, Type.Missing, Type.Missing);
+                    m_docDest = null;
                 }
         // Reached on success and after EXIT. m_bStopTran is set before Close so the timer stops on
         // its next tick.
@@ -1320,9 +1332,12 @@ namespace jaldaLor
                                                 m_udtOptions.bPreTranMode);
 
                         // Cancel is checked right after the request and before anything is
-                        // written, so a cancelled sentence stays untouched.
+                        // written, so a cancelled sentence stays untouched. A failed request
+                        // becomes an exception, as a failed write does below.
                         if (m_bStopTran)
                             break;
+                        if (!bResult)
+                            throw new System.SystemException();
                         // Sentence단위 번역시 번역시 한글자씩 줄어듬을 보정 (Trancentral 의 경우 번역될문자일수 계산)
                         if (m_udtOptions.eTranMode == eTrnMode.TrnModeJK || m_udtOptions.eTranMode == eTrnMode.TrnModeCK)
                         {
@@ -2404,17 +2419,22 @@ namespace jaldaLor
 
                             // Example: in the reply "^0@Hola^1@Adios^2@", head "^0@" is at 0 and
                             // tail "^1@" at 7, giving nStartIdx 3 and nEndIdx 7, so the sentence
-                            // gets Substring(3, 4), "Hola".
-                            if (nStartIdx != 0 && nEndIdx != 0)
+                            // gets Substring(3, 4), "Hola". A sentence of this batch whose pair is
+                            // missing from the reply keeps its original text, and the walk goes on.
+                            bool bFound = nStartIdx != 0 && nEndIdx != 0;
+                            if (bFound || nStartSentenceCnt < nSndSentCnt)
                             {
                                 // 다음번째 루프 시작정보
                                 // 인덱스는 lngTmpIdx + Len(strTail) - 1
-                                var strTranSent1 = strTranSent.Substring(nStartIdx, nEndIdx - nStartIdx);
+                                var strTranSent1 = bFound ? strTranSent.Substring(nStartIdx, nEndIdx - nStartIdx) : null;
                                 // Unused slots at the end of the array have lngSentenceCount 0 and
                                 // no sentence array, so nothing is written for them.
                                 if (nParaSentCnt > 0)
                                 {
-                                    if (!a_aryParaList[nTranSentArrIdx].udtSentences[nTranSentIdx].bSetTranWithOrigSentence)
+                                    if (!bFound)
+                                        a_aryParaList[nTranSentArrIdx].udtSentences[nTranSentIdx].strTranText =
+                                            a_aryParaList[nTranSentArrIdx].udtSentences[nTranSentIdx].strOrigText;
+                                    else if (!a_aryParaList[nTranSentArrIdx].udtSentences[nTranSentIdx].bSetTranWithOrigSentence)
                                     {
                                         if (a_aryParaList[nTranSentArrIdx].udtSentences[nTranSentIdx].bDispOrgNTrn)
                                         {
@@ -2458,9 +2478,9 @@ namespace jaldaLor
                             }
                             else
                             {
-                                // If either tag of the current pair is missing from the reply,
-                                // that sentence keeps its original text and parsing of this batch
-                                // stops.
+                                // Past the batch's last sentence the walk stops; the sentence the
+                                // indices point at is the next batch's first, which that batch
+                                // writes again.
                                 if (nParaSentCnt > 0)
                                 {
                                     a_aryParaList[nTranSentArrIdx].udtSentences[nTranSentIdx].strTranText =
@@ -2479,7 +2499,7 @@ namespace jaldaLor
             }//actual process
             catch (Exception)
             {
-                bResult = true;
+                bResult = false;
             }
 
             if (nSendChrNum <= 0)
@@ -2563,13 +2583,14 @@ namespace jaldaLor
                             if ((j == n - 1))
                             {
                                 a_aryParaList[i].udtSentences[j].strTranText = strMultiLineText;
+                                strMultiLineText = "";
                                 blnWrite = true;
                             }
                         }
 
                         if(blnWrite)
                             bResult = SetTranSentence(ref rngOrigSent, ref rngTranSent, ref a_aryParaList[i].udtSentences[j],
-                                bDropIt);
+                                bDropIt) && bResult;
 
                         System.Windows.Forms.Application.DoEvents();
 
