@@ -151,7 +151,6 @@ namespace ezTrans
 
 			if(ezTGIsConn(true) == true)
 			{
-                string retError = string.Empty;
                 bRet = s_ezClieWeb.ezSetTranType(a_nTranType, ref s_strErrMsg);
 			}
 
