@@ -134,7 +134,7 @@ namespace melmeTixExcelAddin
                 string strSrcLanguage = ezTransRibbonCommon.mnuSrcLang.SelectedItem.Tag.ToString();
                 string strTrgLanguage = ezTransRibbonCommon.mnuTrgLang.SelectedItem.Tag.ToString();
                 eTrnMode eMode = ezTransSet.GetTrnMode(strSrcLanguage, strTrgLanguage);
-                ezTransGateCli.ezTGSetReqType(0);       // 여러 문장을 묶어서 번역 요청
+                ezTransGateCli.ezTGSetReqType((int)ezTransSet.EZTG_REQ_TYPE.ezTG_REQ_TRAN_WITH_BUNCH_SENTENCES);       // 여러 문장을 묶어서 번역 요청
 
                 TrnFont oTrnFont = new TrnFont();
                 oTrnFont.GetFont(ezTransSet.EnvIniSection_Excel);

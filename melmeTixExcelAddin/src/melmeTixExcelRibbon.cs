@@ -352,13 +352,13 @@ namespace melmeTixExcelAddin
             ezTranslateForm oForm = new ezTranslateForm(sheets, a_eTranRange);
             if (mnuLangType.SelectedItem.Tag.ToString() == jaldaLor.Properties.Resources.TAG_WrittenLang)
             {
-                // 1 selects the written style and 0 the spoken style. Any tag other than
-                // TAG_WrittenLang counts as spoken.
-                bRet = ezTrans.ezTransGateCli.ezTGSetTranType(1);
+                // The written style selects the technical-manual type and the spoken style the
+                // conversation type. Any tag other than TAG_WrittenLang counts as spoken.
+                bRet = ezTrans.ezTransGateCli.ezTGSetTranType((int)TRANS_TYPE_WEB.eTransType_TechManual);
             }
             else
             {
-                bRet = ezTrans.ezTransGateCli.ezTGSetTranType(0);
+                bRet = ezTrans.ezTransGateCli.ezTGSetTranType((int)TRANS_TYPE_WEB.eTransType_Conversation);
             }
 
             if (bRet == true)

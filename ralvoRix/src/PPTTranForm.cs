@@ -771,11 +771,11 @@ namespace ralvoRix
 				this.m_udtOptions.bPreTranMode = true;
 				if (m_udtOptions.bPreTranMode == true)
 				{
-					ezTransGateCli.ezTGSetReqType(0);
+					ezTransGateCli.ezTGSetReqType((int)ezTransSet.EZTG_REQ_TYPE.ezTG_REQ_TRAN_WITH_BUNCH_SENTENCES);
 				}
 				else
 				{
-					ezTransGateCli.ezTGSetReqType(1);
+					ezTransGateCli.ezTGSetReqType((int)ezTransSet.EZTG_REQ_TYPE.ezTG_REQ_TRAN_WITH_NORMAL_SENTENCE);
 				}
 
 				m_bStopTran = false;
@@ -1392,9 +1392,9 @@ namespace ralvoRix
 				// From 1000 characters up the bar follows the real sentence index. Example: 2500
 				// characters give nSentPerPacket = 3. Below that the timer advances the bar
 				// instead.
-				if (m_nTotalChrNum >= 1000)
+				if (m_nTotalChrNum >= ezTransSet.ONE_TRAN_TEXTLEN)
 				{
-					nSentPerPacket = m_nTotalChrNum / 1000 + 1;
+					nSentPerPacket = m_nTotalChrNum / ezTransSet.ONE_TRAN_TEXTLEN + 1;
 				}
 				else
 				{

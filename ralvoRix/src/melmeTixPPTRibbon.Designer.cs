@@ -822,11 +822,11 @@ namespace ralvoRix
 
             if (((string)this.mnuLangType.SelectedItem.Tag).ToString() == jaldaLor.Properties.Resources.TAG_WrittenLang)
             {
-                bResult = ezTransGateCli.ezTGSetTranType(1);
+                bResult = ezTransGateCli.ezTGSetTranType((int)TRANS_TYPE_WEB.eTransType_TechManual);
             }
             else
             {
-                bResult = ezTransGateCli.ezTGSetTranType(0);
+                bResult = ezTransGateCli.ezTGSetTranType((int)TRANS_TYPE_WEB.eTransType_Conversation);
             }
 
             if (bResult)

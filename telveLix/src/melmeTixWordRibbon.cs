@@ -555,14 +555,15 @@ namespace telveLix
                 // 구어체 / 문어체 선택
                 if (this.mnuLangType.SelectedItem.Tag.ToString() == jaldaLor.Properties.Resources.TAG_WrittenLang)
                 {
-                    // The written style maps to 1 and every other tag, spoken included, maps to 0.
+                    // The written style maps to the technical-manual type and every other tag,
+                    // spoken included, to the conversation type.
                     // If the client rejects the type, nothing is translated and the buttons are
                     // never disabled.
-                    isValid = ezTransGateCli.ezTGSetTranType(1);
+                    isValid = ezTransGateCli.ezTGSetTranType((int)TRANS_TYPE_WEB.eTransType_TechManual);
                 }
                 else
                 {
-                    isValid = ezTransGateCli.ezTGSetTranType(0);
+                    isValid = ezTransGateCli.ezTGSetTranType((int)TRANS_TYPE_WEB.eTransType_Conversation);
                 }
 
                 if (!isValid) return;

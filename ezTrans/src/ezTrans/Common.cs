@@ -120,7 +120,7 @@ namespace ezTrans
 				strFontName_Chs = "Microsoft Yahei";					
 				break;
 			}
-			nFontSize = 10;
+			nFontSize = Constants.g_TrnFont_DefaultFontSize;
 			// 프로그램을 실행하는 OS의 언어에 따라 놸제 >
 		}
 
@@ -207,8 +207,8 @@ namespace ezTrans
 			if ( strValue == "True" ) bApplyFontsize = true;
 			else bApplyFontsize = false;
 			// Runs whether or not a size was read, so zero, negative or a parsed "0" falls back to
-			// 10.
-			if ( nFontSize < 1 ) nFontSize = 10;
+			// the default size.
+			if ( nFontSize < 1 ) nFontSize = Constants.g_TrnFont_DefaultFontSize;
 
 			strValue = IniFile.ReadEnvInfoFromIniFile( a_strSectionName , "TrnFontColor" );
 			try

@@ -334,14 +334,14 @@ namespace jaldaLor
                     return;
                 }
 
-                // bPreTranMode is forced on here, so request type 0 is sent and the selection and
+                // bPreTranMode is forced on here, so the batched request type is sent and the selection and
                 // main text go through the batched TranTextRange2. Footnotes, endnotes, comments,
                 // headers and footers always use the per-sentence TranTextRange.
                 m_udtOptions.bPreTranMode = true;
                 if (m_udtOptions.bPreTranMode)
-                    ezTrans.ezTransGateCli.ezTGSetReqType(0);       // eztrans_pre req mode
+                    ezTrans.ezTransGateCli.ezTGSetReqType((int)ezTrans.ezTransSet.EZTG_REQ_TYPE.ezTG_REQ_TRAN_WITH_BUNCH_SENTENCES);       // eztrans_pre req mode
                 else
-                    ezTrans.ezTransGateCli.ezTGSetReqType(1);       // ezUpdate req mode
+                    ezTrans.ezTransGateCli.ezTGSetReqType((int)ezTrans.ezTransSet.EZTG_REQ_TYPE.ezTG_REQ_TRAN_WITH_NORMAL_SENTENCE);       // ezUpdate req mode
 
                 m_TrnFont = new ezTrans.TrnFont();
                 m_TrnFont.GetFont("MSWord");
@@ -2287,8 +2287,8 @@ namespace jaldaLor
                 // With 1000 or more characters in total, the bar moves after each batch. Below
                 // that, the timer advances m_nCurProgressStatusCnt instead. nSendChrNum is only
                 // tested for being above zero; 4500 characters give 5.
-                if (m_nTotalChrNum >= 1000)
-                    nSendChrNum = m_nTotalChrNum / 1000 + 1;
+                if (m_nTotalChrNum >= ezTrans.ezTransSet.ONE_TRAN_TEXTLEN)
+                    nSendChrNum = m_nTotalChrNum / ezTrans.ezTransSet.ONE_TRAN_TEXTLEN + 1;
                 else
                 {
                     m_nCurProgressStatusCnt = 0;
@@ -2360,7 +2360,7 @@ namespace jaldaLor
                     } // End of First For nSentence = 0 To nCurParaSntCnt - 1
 
                     // 마지막 문단이거나 전송대상 글자 수가 1000자 이상이면 전송
-                    if ((nParaInfoCnt + 1) >= (nParaCnt) || strOrig.Length >= 1000)
+                    if ((nParaInfoCnt + 1) >= (nParaCnt) || strOrig.Length >= ezTrans.ezTransSet.ONE_TRAN_TEXTLEN)
                     {
                         if (strOrig.Length >= 2000)
                             strOrig.Capacity = (strOrig).Length + 10;
