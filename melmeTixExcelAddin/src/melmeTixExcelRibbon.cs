@@ -594,7 +594,7 @@ namespace melmeTixExcelAddin
         }
         public void checkLangs()
         {
-            int nCount = (int)this.mnuSrcLang.Items.Count;
+            int nCount = this.mnuSrcLang.Items.Count;
             nCount--;
             if (nCount < 0) nCount = 0;
             // Items are removed from the last index down so that the indices still to be removed
@@ -602,7 +602,7 @@ namespace melmeTixExcelAddin
             for (int i = nCount; i >= 0; i--)
                 this.mnuSrcLang.Items.RemoveAt(i);
 
-            nCount = (int)this.mnuTrgLang.Items.Count;
+            nCount = this.mnuTrgLang.Items.Count;
             nCount--;
             if (nCount < 0) nCount = 0;
             for (int i = nCount; i >= 0; i--)
@@ -610,41 +610,41 @@ namespace melmeTixExcelAddin
 
             // Source items are rebuilt in the order ENG, CHN, JPN, KOR, matching the designer. The
             // Load handler relabels by index and relies on this order.
+            RibbonDropDownItem itemSrcENG = new RibbonDropDownItem();
+            itemSrcENG.Tag = "ENG";
+            itemSrcENG.ScreenTip = Localizer.ml_string(107, "출발어를 선택합니다");
+            itemSrcENG.OfficeImageId = "FlagENG32";
+            itemSrcENG.Image = melmeTixExcelAddin.Properties.Resources.FlagENG32;
+            itemSrcENG.Label = Localizer.ml_string(233, "영어");
+            itemSrcENG.ScreenTip = Localizer.ml_string(107, "출발어를 선택합니다");
+            this.mnuSrcLang.Items.Add(itemSrcENG);
+
+            RibbonDropDownItem itemSrcCHN = new RibbonDropDownItem();
+            itemSrcCHN.Tag = "CHN";
+            itemSrcCHN.ScreenTip = Localizer.ml_string(107, "출발어를 선택합니다");
+            itemSrcCHN.OfficeImageId = "FlagCHN32";
+            itemSrcCHN.Image = melmeTixExcelAddin.Properties.Resources.FlagCHN32;
+            itemSrcCHN.Label = Localizer.ml_string(223, "중국어");
+            itemSrcCHN.ScreenTip = Localizer.ml_string(107, "출발어를 선택합니다");
+            this.mnuSrcLang.Items.Add(itemSrcCHN);
+
+            RibbonDropDownItem itemSrcJPN = new RibbonDropDownItem();
+            itemSrcJPN.Tag = "JPN";
+            itemSrcJPN.ScreenTip = Localizer.ml_string(107, "출발어를 선택합니다");
+            itemSrcJPN.OfficeImageId = "FlagJPN32";
+            itemSrcJPN.Image = melmeTixExcelAddin.Properties.Resources.FlagJPN32;
+            itemSrcJPN.Label = Localizer.ml_string(216, "일본어");
+            itemSrcJPN.ScreenTip = Localizer.ml_string(107, "출발어를 선택합니다");
+            this.mnuSrcLang.Items.Add(itemSrcJPN);
+
             RibbonDropDownItem itemSrcKor = new RibbonDropDownItem();
-            itemSrcKor.Tag = "ENG";
+            itemSrcKor.Tag = "KOR";
             itemSrcKor.ScreenTip = Localizer.ml_string(107, "출발어를 선택합니다");
-            itemSrcKor.OfficeImageId = "FlagENG32";
-            itemSrcKor.Image = melmeTixExcelAddin.Properties.Resources.FlagENG32;
-            itemSrcKor.Label = Localizer.ml_string(233, "영어");
+            itemSrcKor.OfficeImageId = "FlagKOR32";
+            itemSrcKor.Image = melmeTixExcelAddin.Properties.Resources.FlagKOR32;
+            itemSrcKor.Label = Localizer.ml_string(234, "한국어");
             itemSrcKor.ScreenTip = Localizer.ml_string(107, "출발어를 선택합니다");
             this.mnuSrcLang.Items.Add(itemSrcKor);
-
-            RibbonDropDownItem itemTrgCHN = new RibbonDropDownItem();
-            itemTrgCHN.Tag = "CHN";
-            itemTrgCHN.ScreenTip = Localizer.ml_string(107, "출발어를 선택합니다");
-            itemTrgCHN.OfficeImageId = "FlagCHN32";
-            itemTrgCHN.Image = melmeTixExcelAddin.Properties.Resources.FlagCHN32;
-            itemTrgCHN.Label = Localizer.ml_string(223, "중국어");
-            itemTrgCHN.ScreenTip = Localizer.ml_string(107, "출발어를 선택합니다");
-            this.mnuSrcLang.Items.Add(itemTrgCHN);
-
-            RibbonDropDownItem itemTrgJPN = new RibbonDropDownItem();
-            itemTrgJPN.Tag = "JPN";
-            itemTrgJPN.ScreenTip = Localizer.ml_string(107, "출발어를 선택합니다");
-            itemTrgJPN.OfficeImageId = "FlagJPN32";
-            itemTrgJPN.Image = melmeTixExcelAddin.Properties.Resources.FlagJPN32;
-            itemTrgJPN.Label = Localizer.ml_string(216, "일본어");
-            itemTrgJPN.ScreenTip = Localizer.ml_string(107, "출발어를 선택합니다");
-            this.mnuSrcLang.Items.Add(itemTrgJPN);
-
-            RibbonDropDownItem itemTrgKor = new RibbonDropDownItem();
-            itemTrgKor.Tag = "KOR";
-            itemTrgKor.ScreenTip = Localizer.ml_string(107, "출발어를 선택합니다");
-            itemTrgKor.OfficeImageId = "FlagKOR32";
-            itemTrgKor.Image = melmeTixExcelAddin.Properties.Resources.FlagKOR32;
-            itemTrgKor.Label = Localizer.ml_string(234, "한국어");
-            itemTrgKor.ScreenTip = Localizer.ml_string(107, "출발어를 선택합니다");
-            this.mnuSrcLang.Items.Add(itemTrgKor);
 
             // Target items are rebuilt in the order KOR, ENG, CHN, JPN, the same order the Load
             // handler uses for Items[0] to Items[3].
@@ -716,9 +716,9 @@ namespace melmeTixExcelAddin
                     System.Drawing.Color p = src.GetPixel(i, j);
                     // Colors are compared through their string form, so two pixels match only when
                     // their ARGB text is the same.
-                    string abc = p.ToString();
-                    string bpp = bmp.GetPixel(i, j).ToString();
-                    if (abc != bpp)
+                    string strSrcColor = p.ToString();
+                    string strBmpColor = bmp.GetPixel(i, j).ToString();
+                    if (strSrcColor != strBmpColor)
                     {
                         // if some pixel is different then return false
                         return false;
@@ -737,15 +737,15 @@ namespace melmeTixExcelAddin
 
             string authCode = ezTrans.IniFile.ReadEnvInfoFromIniFile("MSOffice", "AuthToken");
 
-            System.Drawing.ImageConverter icon = new System.Drawing.ImageConverter();
+            System.Drawing.ImageConverter converter = new System.Drawing.ImageConverter();
 
-            System.IO.MemoryStream mStrm = new System.IO.MemoryStream((byte[])icon.ConvertTo(btnLogin.Image, typeof(byte[])));
+            System.IO.MemoryStream mStrm = new System.IO.MemoryStream((byte[])converter.ConvertTo(btnLogin.Image, typeof(byte[])));
             System.Drawing.Bitmap loginStateBitmap = new System.Drawing.Bitmap(mStrm);
 
-            System.IO.MemoryStream mlogin = new System.IO.MemoryStream((byte[])icon.ConvertTo(jaldaLor.Properties.Resources.login, typeof(byte[])));
+            System.IO.MemoryStream mlogin = new System.IO.MemoryStream((byte[])converter.ConvertTo(jaldaLor.Properties.Resources.login, typeof(byte[])));
             System.Drawing.Bitmap loginBitmap = new System.Drawing.Bitmap(mlogin);
 
-            System.IO.MemoryStream mlogout = new System.IO.MemoryStream((byte[])icon.ConvertTo(jaldaLor.Properties.Resources.logout, typeof(byte[])));
+            System.IO.MemoryStream mlogout = new System.IO.MemoryStream((byte[])converter.ConvertTo(jaldaLor.Properties.Resources.logout, typeof(byte[])));
             System.Drawing.Bitmap logoutBitmap = new System.Drawing.Bitmap(mlogout);
 
 
