@@ -477,7 +477,7 @@ namespace telveLix
                 {
                     bWholeDoc = false;
 
-                    if (((RibbonComponent)mnuTrnType).Tag.ToString() == "TrnOverwrite") bOverWrite = false;
+                    if (mnuTrnType.Tag.ToString() == "TrnOverwrite") bOverWrite = false;
                 }
 
                 this.Translate(bIsNewWin, bOverWrite, bWholeDoc);
@@ -574,12 +574,12 @@ namespace telveLix
                 ezTransRibbonCommon.SetButtonEnable(false);
 
                 // 번역된 문서 새 창으로 보여줌
-                ezTranslateForm frmMFC = new ezTranslateForm(oldDoc);
-                frmMFC.SetTransOption(a_bOverwrite, a_bDispOrgNTrn, a_bWholeDoc);
+                ezTranslateForm oForm = new ezTranslateForm(oldDoc);
+                oForm.SetTransOption(a_bOverwrite, a_bDispOrgNTrn, a_bWholeDoc);
                 // The dialog is modal, so the ribbon buttons stay disabled for the whole
                 // translation and are re-enabled only after it closes.
-                frmMFC.ShowDialog();
-                if (frmMFC.m_bFailTran)
+                oForm.ShowDialog();
+                if (oForm.m_bFailTran)
                 {
                     // A failed translation refreshes the login button through the ribbon instance,
                     // since the session may have ended.
@@ -587,8 +587,8 @@ namespace telveLix
                 }
 
                 // Both documents are replaced after every translation, and either may be null.
-                m_docSrc = frmMFC.m_docSrc;
-                m_docDest = frmMFC.m_docDest;
+                m_docSrc = oForm.m_docSrc;
+                m_docDest = oForm.m_docDest;
                 ezTransRibbonCommon.SetButtonEnable(true);
             }
             catch (Exception )
@@ -774,19 +774,19 @@ namespace telveLix
                 this.btnLogin.ScreenTip = ml.ml_string(221, "로그인 창을 띄웁니다.");
 
                 //출발어
-                if (((RibbonComponent)this.mnuSrcLang).Tag.ToString().CompareTo("ENG") == 0)
+                if (this.mnuSrcLang.Tag.ToString().CompareTo("ENG") == 0)
                 {
                     this.mnuSrcLang.Label = ml.ml_string(93, "영어");
                 }
-                else if (((RibbonComponent)this.mnuSrcLang).Tag.ToString().CompareTo("CHN") == 0)
+                else if (this.mnuSrcLang.Tag.ToString().CompareTo("CHN") == 0)
                 {
                     this.mnuSrcLang.Label = ml.ml_string(94, "중국어");
                 }
-                else if (((RibbonComponent)this.mnuSrcLang).Tag.ToString().CompareTo("JPN") == 0)
+                else if (this.mnuSrcLang.Tag.ToString().CompareTo("JPN") == 0)
                 {
                     this.mnuSrcLang.Label = ml.ml_string(95, "일본어");
                 }
-                else if (((RibbonComponent)this.mnuSrcLang).Tag.ToString().CompareTo("KOR") == 0)
+                else if (this.mnuSrcLang.Tag.ToString().CompareTo("KOR") == 0)
                 {
                     this.mnuSrcLang.Label = ml.ml_string(96, "한국어");
                 }
@@ -804,19 +804,19 @@ namespace telveLix
                 this.btnToggleLang.ScreenTip = ml.ml_string(102, "출발어와 도착어를 서로 바꿉니다");
 
                 //도착어
-                if (((RibbonComponent)this.mnuTrgLang).Tag.ToString().CompareTo("ENG") == 0)
+                if (this.mnuTrgLang.Tag.ToString().CompareTo("ENG") == 0)
                 {
                     this.mnuTrgLang.Label = ml.ml_string(93, "영어");
                 }
-                else if (((RibbonComponent)this.mnuTrgLang).Tag.ToString().CompareTo("CHN") == 0)
+                else if (this.mnuTrgLang.Tag.ToString().CompareTo("CHN") == 0)
                 {
                     this.mnuTrgLang.Label = ml.ml_string(94, "중국어");
                 }
-                else if (((RibbonComponent)this.mnuTrgLang).Tag.ToString().CompareTo("JPN") == 0)
+                else if (this.mnuTrgLang.Tag.ToString().CompareTo("JPN") == 0)
                 {
                     this.mnuTrgLang.Label = ml.ml_string(95, "일본어");
                 }
-                else if (((RibbonComponent)this.mnuTrgLang).Tag.ToString().CompareTo("KOR") == 0)
+                else if (this.mnuTrgLang.Tag.ToString().CompareTo("KOR") == 0)
                 {
                     this.mnuTrgLang.Label = ml.ml_string(96, "한국어");
                 }
@@ -882,38 +882,38 @@ namespace telveLix
             {
                 this.mnuTrgLang.Items.RemoveAt(i);
             }
-            RibbonDropDownItem each1 = new RibbonDropDownItem();
-            each1.Tag = "ENG";
-            each1.ScreenTip = ml.ml_string(97, "출발어를 선택합니다");
-            each1.OfficeImageId = "FlagENG32";
-            each1.Image = telveLix.Properties.Resources.FlagENG32;
-            each1.Label = ml.ml_string(93, "영어");
-            each1.ScreenTip = ml.ml_string(97, "출발어를 선택합니다");
-            this.mnuSrcLang.Items.Add(each1);
-            RibbonDropDownItem each2 = new RibbonDropDownItem();
-            each2.Tag = "CHN";
-            each2.ScreenTip = ml.ml_string(97, "출발어를 선택합니다");
-            each2.OfficeImageId = "FlagCHN32";
-            each2.Image = telveLix.Properties.Resources.FlagCHN32;
-            each2.Label = ml.ml_string(94, "중국어");
-            each2.ScreenTip = ml.ml_string(97, "출발어를 선택합니다");
-            this.mnuSrcLang.Items.Add(each2);
-            RibbonDropDownItem each3 = new RibbonDropDownItem();
-            each3.Tag = "JPN";
-            each3.ScreenTip = ml.ml_string(97, "출발어를 선택합니다");
-            each3.OfficeImageId = "FlagJPN32";
-            each3.Image = telveLix.Properties.Resources.FlagJPN32;
-            each3.Label = ml.ml_string(95, "일본어");
-            each3.ScreenTip = ml.ml_string(97, "출발어를 선택합니다");
-            this.mnuSrcLang.Items.Add(each3);
-            RibbonDropDownItem each4 = new RibbonDropDownItem();
-            each4.Tag = "KOR";
-            each4.ScreenTip = ml.ml_string(97, "출발어를 선택합니다");
-            each4.OfficeImageId = "FlagKOR32";
-            each4.Image = telveLix.Properties.Resources.FlagKOR32;
-            each4.Label = ml.ml_string(96, "한국어");
-            each4.ScreenTip = ml.ml_string(97, "출발어를 선택합니다");
-            this.mnuSrcLang.Items.Add(each4);
+            RibbonDropDownItem src1 = new RibbonDropDownItem();
+            src1.Tag = "ENG";
+            src1.ScreenTip = ml.ml_string(97, "출발어를 선택합니다");
+            src1.OfficeImageId = "FlagENG32";
+            src1.Image = telveLix.Properties.Resources.FlagENG32;
+            src1.Label = ml.ml_string(93, "영어");
+            src1.ScreenTip = ml.ml_string(97, "출발어를 선택합니다");
+            this.mnuSrcLang.Items.Add(src1);
+            RibbonDropDownItem src2 = new RibbonDropDownItem();
+            src2.Tag = "CHN";
+            src2.ScreenTip = ml.ml_string(97, "출발어를 선택합니다");
+            src2.OfficeImageId = "FlagCHN32";
+            src2.Image = telveLix.Properties.Resources.FlagCHN32;
+            src2.Label = ml.ml_string(94, "중국어");
+            src2.ScreenTip = ml.ml_string(97, "출발어를 선택합니다");
+            this.mnuSrcLang.Items.Add(src2);
+            RibbonDropDownItem src3 = new RibbonDropDownItem();
+            src3.Tag = "JPN";
+            src3.ScreenTip = ml.ml_string(97, "출발어를 선택합니다");
+            src3.OfficeImageId = "FlagJPN32";
+            src3.Image = telveLix.Properties.Resources.FlagJPN32;
+            src3.Label = ml.ml_string(95, "일본어");
+            src3.ScreenTip = ml.ml_string(97, "출발어를 선택합니다");
+            this.mnuSrcLang.Items.Add(src3);
+            RibbonDropDownItem src4 = new RibbonDropDownItem();
+            src4.Tag = "KOR";
+            src4.ScreenTip = ml.ml_string(97, "출발어를 선택합니다");
+            src4.OfficeImageId = "FlagKOR32";
+            src4.Image = telveLix.Properties.Resources.FlagKOR32;
+            src4.Label = ml.ml_string(96, "한국어");
+            src4.ScreenTip = ml.ml_string(97, "출발어를 선택합니다");
+            this.mnuSrcLang.Items.Add(src4);
 
             // The target list starts with KOR, while the source list starts with ENG. The zh-CN
             // branch of melmeTixWordRibbon_Load labels Items[0..3] by these positions. A change of
