@@ -544,13 +544,13 @@ namespace ralvoRix
 				}
 				else
 				{
-					foreach (Slide slides in m_Prsn.Slides)
+					foreach (Slide slide in m_Prsn.Slides)
 					{
 						m_nCurSlide++;
-						this.m_nShapeCnt	= slides.Shapes.Count;
+						this.m_nShapeCnt	= slide.Shapes.Count;
 						m_nCurShape = 0;
 
-						foreach (Shape shape in slides.Shapes)
+						foreach (Shape shape in slide.Shapes)
 						{
 							m_nCurShape++;
 							GatherSentences(shape);

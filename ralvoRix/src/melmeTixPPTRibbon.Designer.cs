@@ -127,7 +127,7 @@ namespace ralvoRix
             resources.ApplyResources(this.group1, "group1");
             this.group1.Name = "group1";
             // 
-            // btnLogin_
+            // btnLogin
             // 
             this.btnLogin.ControlSize = Microsoft.Office.Core.RibbonControlSize.RibbonControlSizeLarge;
             this.btnLogin.Image = global::ralvoRix.Properties.Resources.login;
@@ -140,7 +140,7 @@ namespace ralvoRix
             // 
             this.separator3.Name = "separator3";
             // 
-            // mnuSrcLang_
+            // mnuSrcLang
             // 
             this.mnuSrcLang.ColumnCount = 1;
             this.mnuSrcLang.ControlSize = Microsoft.Office.Core.RibbonControlSize.RibbonControlSizeLarge;
@@ -180,7 +180,7 @@ namespace ralvoRix
             this.btnToggleLang.ShowImage = true;
             this.btnToggleLang.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.OnToggleClicked);
             // 
-            // mnuTrgLang_
+            // mnuTrgLang
             // 
             this.mnuTrgLang.ColumnCount = 1;
             this.mnuTrgLang.ControlSize = Microsoft.Office.Core.RibbonControlSize.RibbonControlSizeLarge;
@@ -213,7 +213,7 @@ namespace ralvoRix
             // 
             this.separator1.Name = "separator1";
             // 
-            // btnTranslate__
+            // btnTranslate
             // 
             this.btnTranslate.ControlSize = Microsoft.Office.Core.RibbonControlSize.RibbonControlSizeLarge;
             this.btnTranslate.Image = global::ralvoRix.Properties.Resources.Translate2_20130509_01;
@@ -222,7 +222,7 @@ namespace ralvoRix
             this.btnTranslate.ShowImage = true;
             this.btnTranslate.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.OnTranslateClicked);
             // 
-            // mnuTrnType_
+            // mnuTrnType
             // 
             this.mnuTrnType.ColumnCount = 1;
             this.mnuTrnType.ControlSize = Microsoft.Office.Core.RibbonControlSize.RibbonControlSizeLarge;
@@ -247,7 +247,7 @@ namespace ralvoRix
             // 
             this.separator2.Name = "separator2";
             // 
-            // mnuTrnWholeDocment_
+            // mnuTrnWholeDoc
             // 
             this.mnuTrnWholeDoc.ControlSize = Microsoft.Office.Core.RibbonControlSize.RibbonControlSizeLarge;
             this.mnuTrnWholeDoc.Image = global::ralvoRix.Properties.Resources.TranAll32;
@@ -256,7 +256,7 @@ namespace ralvoRix
             this.mnuTrnWholeDoc.ShowImage = true;
             this.mnuTrnWholeDoc.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.btnTranWholeDoc_Click);
             // 
-            // mnuLangType_
+            // mnuLangType
             // 
             this.mnuLangType.ColumnCount = 1;
             this.mnuLangType.ControlSize = Microsoft.Office.Core.RibbonControlSize.RibbonControlSizeLarge;
@@ -276,7 +276,7 @@ namespace ralvoRix
             this.mnuLangType.ShowImage = true;
             this.mnuLangType.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.OnLangTypeClicked);
             // 
-            // mnuOption_
+            // mnuOption
             // 
             this.mnuOption.Buttons.Add(this.btnTrnResultSetting);
             this.mnuOption.Buttons.Add(this.btnGoHome);
@@ -297,14 +297,14 @@ namespace ralvoRix
             this.btnTrnResultSetting.Name = "btnTrnResultSetting";
             this.btnTrnResultSetting.ShowImage = true;
             // 
-            // btnGoHome_
+            // btnGoHome
             // 
             this.btnGoHome.Image = global::ralvoRix.Properties.Resources.GoHome2;
             resources.ApplyResources(this.btnGoHome, "btnGoHome");
             this.btnGoHome.Name = "btnGoHome";
             this.btnGoHome.ShowImage = true;
             // 
-            // btnShowVersion_
+            // btnShowVersion
             // 
             this.btnShowVersion.Image = global::ralvoRix.Properties.Resources.info;
             resources.ApplyResources(this.btnShowVersion, "btnShowVersion");
@@ -675,8 +675,8 @@ namespace ralvoRix
                 {
                     m_strFileNameOnly = Path.GetFileNameWithoutExtension(m_prsnSrc.Name);
                     m_strSrcName = m_prsnSrc.Name;
-                    m_strSaveAsFullName = ((PowerPoint.Presentation)Globals.ThisAddIn.Application.ActivePresentation).Path + "\\" + m_strFileNameOnly + "(" + ((string)mnuSrcLang.Tag).ToString() + "-" + ((string)mnuTrgLang.Tag).ToString() + ")";
-                    m_strSaveAsName = m_strFileNameOnly + "(" + ((string)mnuSrcLang.Tag).ToString() + "-" + ((string)mnuTrgLang.Tag).ToString() + ")";
+                    m_strSaveAsFullName = Globals.ThisAddIn.Application.ActivePresentation.Path + "\\" + m_strFileNameOnly + "(" + mnuSrcLang.Tag.ToString() + "-" + mnuTrgLang.Tag.ToString() + ")";
+                    m_strSaveAsName = m_strFileNameOnly + "(" + mnuSrcLang.Tag.ToString() + "-" + mnuTrgLang.Tag.ToString() + ")";
                     m_prsnDest.SaveAs(m_strSaveAsFullName, Microsoft.Office.Interop.PowerPoint.PpSaveAsFileType.ppSaveAsDefault, Microsoft.Office.Core.MsoTriState.msoTriStateMixed);
 
                     // get slide numbers whose new file has to have
@@ -704,7 +704,7 @@ namespace ralvoRix
                 else
                 {
                     bool bOverwrite = true;
-                    if (((string)this.mnuTrnType.Tag).ToString() == "TrnOverwrite")
+                    if (this.mnuTrnType.Tag.ToString() == "TrnOverwrite")
                         bOverwrite = false;
 
                     Translate(true, bOverwrite, bTrnWholeDoc);
@@ -781,9 +781,9 @@ namespace ralvoRix
 
                 m_strFileNameOnly = Path.GetFileNameWithoutExtension(m_prsnSrc.Name);
                 m_strSrcName = m_prsnSrc.Name;
-                m_strSaveAsFullName = ((PowerPoint.Presentation)Globals.ThisAddIn.Application.ActivePresentation).Path + "\\" + m_strFileNameOnly + "(" + ((string)mnuSrcLang.Tag).ToString() + "-" + ((string)mnuTrgLang.Tag).ToString() + ")";
+                m_strSaveAsFullName = Globals.ThisAddIn.Application.ActivePresentation.Path + "\\" + m_strFileNameOnly + "(" + mnuSrcLang.Tag.ToString() + "-" + mnuTrgLang.Tag.ToString() + ")";
                 // 확장자 제외 파일명 + (출발어 - 도착어)
-                m_strSaveAsName = m_strFileNameOnly + "(" + ((string)mnuSrcLang.Tag).ToString() + "-" + ((string)mnuTrgLang.Tag).ToString() + ")";
+                m_strSaveAsName = m_strFileNameOnly + "(" + mnuSrcLang.Tag.ToString() + "-" + mnuTrgLang.Tag.ToString() + ")";
 
                 // 최초의 문서 복사하기. 번역 원문과 번역결과가 보이는 문서
                 // 20070308 "SavaAs bug"
@@ -820,7 +820,7 @@ namespace ralvoRix
 #endif
             bool bResult = false;
 
-            if (((string)this.mnuLangType.SelectedItem.Tag).ToString() == jaldaLor.Properties.Resources.TAG_WrittenLang)
+            if (this.mnuLangType.SelectedItem.Tag.ToString() == jaldaLor.Properties.Resources.TAG_WrittenLang)
             {
                 bResult = ezTransGateCli.ezTGSetTranType((int)TRANS_TYPE_WEB.eTransType_TechManual);
             }
@@ -985,9 +985,9 @@ namespace ralvoRix
                 // id:21357
                 if (a_bHorizontal == true && ltWorkToX > 1280)
                 {
-                    long height = (72 * (1280 / ltWorkToY)); // 720/1280=0.5625 || 64
-                    docSrc.Width = (int)height;
-                    docSrc.Left = (int)(((ltToX * 0.5) - (height * 0.5)));
+                    long width = (72 * (1280 / ltWorkToY)); // 720/1280=0.5625 || 64
+                    docSrc.Width = (int)width;
+                    docSrc.Left = (int)(((ltToX * 0.5) - (width * 0.5)));
                 }
                 else
                     docSrc.Left = (int)ltFromX;
