@@ -46,10 +46,7 @@ namespace ezTrans
         {
             m_strSendData.AppendFormat("^{0}@",  m_nCount);
 
-            string strTemp = Convert.ToString(0) + ","
-                           + Convert.ToString(m_nCount);
-
-            m_strSendData.Insert(0, strTemp);
+            m_strSendData.Insert(0, "0," + m_nCount);
 
             return m_strSendData.ToString();
         }

@@ -1558,10 +1558,9 @@ namespace ezTrans
                         // 원문을 그대로 출력해야 하는 경우
                         if (true == a_TokenList.bSetTranWithOrigSentence(a_iSentInfo))
                         {
-                            Int32 iNxtInfo;
                             while (a_iSentInfo + 1 < a_TokenList.Count)
                             {
-                                if (false == a_TokenList.bSetTranWithOrigSentence(iNxtInfo = ++a_iSentInfo))
+                                if (false == a_TokenList.bSetTranWithOrigSentence(++a_iSentInfo))
                                     break;
                             }
                         }

@@ -506,11 +506,11 @@ namespace jaldaLor
 			IniFile.WriteEnvInfoToIniFile(m_strSectionName, "TrnFontName_Eng", strValue_WriteIni);
 
 			// Color
-			int strValue_WriteIni2;
+			int nValue_WriteIni;
 			// The colour is stored as a signed ARGB integer and read back with Color.FromArgb.
 			// Opaque black is written as -16777216.
-			strValue_WriteIni2 = this.lblFontColor.BackColor.ToArgb();
-			IniFile.WriteEnvInfoToIniFile(m_strSectionName, "TrnFontColor", strValue_WriteIni2.ToString());
+			nValue_WriteIni = this.lblFontColor.BackColor.ToArgb();
+			IniFile.WriteEnvInfoToIniFile(m_strSectionName, "TrnFontColor", nValue_WriteIni.ToString());
 				
 			// Size
 			strValue_WriteIni = this.lbFontSize.Value.ToString();
@@ -549,14 +549,12 @@ namespace jaldaLor
                 this.lblFontColor.BackColor = System.Drawing.Color.FromArgb(stDefFont.nFontColorArgb);
 
                 // Color 활성화 상태 갱신
-                object eText = null;
-                System.EventArgs eventTmpArg = null;
                 // The handler is called directly because setting Checked to its current value
                 // raises no CheckedChanged. It reads only the checkbox, so null arguments are
                 // fine.
-                chkApplyColor_CheckedChanged(eText, eventTmpArg);
-                OnApplyFontNameClicked(this.chkApplyFontName, eventTmpArg);
-                OnApplySizeClicked(this.chkApplyFontSize, eventTmpArg);
+                chkApplyColor_CheckedChanged(null, null);
+                OnApplyFontNameClicked(this.chkApplyFontName, null);
+                OnApplySizeClicked(this.chkApplyFontSize, null);
             }
             else
             {
@@ -671,13 +669,11 @@ namespace jaldaLor
 			this.chkApplyFontColor.Checked = TempFont.bApplyFontColor;
 
 			// Color에 따른 Enabled
-			object eText = null;
-			System.EventArgs eventTmpArg = null;
 			// Same as in reset: Enabled must follow the loaded value even when Checked did not
 			// change.
-			chkApplyColor_CheckedChanged(eText, eventTmpArg);
-			OnApplyFontNameClicked(this.chkApplyFontName, eventTmpArg);
-			OnApplySizeClicked(this.chkApplyFontSize, eventTmpArg);
+			chkApplyColor_CheckedChanged(null, null);
+			OnApplyFontNameClicked(this.chkApplyFontName, null);
+			OnApplySizeClicked(this.chkApplyFontSize, null);
 		}
 
 		private void cbFont_MeasureItem(object sender, System.Windows.Forms.MeasureItemEventArgs e)

@@ -248,12 +248,12 @@ namespace jaldaLor
             
             if (m_docSrc == null) return;
 
-            Word.Selection objApp = ((Word._Application)m_docSrc.Application).Selection;
-            Word.WdSelectionType eType = objApp.Type;
+            Word.Selection objSelection = ((Word._Application)m_docSrc.Application).Selection;
+            Word.WdSelectionType eType = objSelection.Type;
 
             if (eType == Word.WdSelectionType.wdSelectionIP)
             {
-                int lngCurSelStart = objApp.Start;
+                int lngCurSelStart = objSelection.Start;
 
                 string strHeadMark = ezTrans.ezTransSet.GetTrnTokenString();
 
@@ -265,12 +265,12 @@ namespace jaldaLor
 
                 // MoveUntil returns the number of characters moved: negative when moving backward,
                 // 0 when it does not move.
-                int lngHead = objApp.MoveUntil(ref target, ref unit);
+                int lngHead = objSelection.MoveUntil(ref target, ref unit);
 
                 target = strHeadMark;
                 unit = Word.WdConstants.wdForward;
 
-                int lngTail = objApp.MoveUntil(ref target, ref unit);
+                int lngTail = objSelection.MoveUntil(ref target, ref unit);
 
                 int lngNewStart = 0;
                 int lngNewEnd = 0;
@@ -334,9 +334,9 @@ namespace jaldaLor
                     return;
                 }
 
-                // bPreTranMode is forced on here, so the batched request type is sent and the selection and
-                // main text go through the batched TranTextRange2. Footnotes, endnotes, comments,
-                // headers and footers always use the per-sentence TranTextRange.
+                // bPreTranMode is forced on here, so the batched request type is sent and the
+                // selection and main text go through the batched TranTextRange2. Footnotes, endnotes,
+                // comments, headers and footers always use the per-sentence TranTextRange.
                 m_udtOptions.bPreTranMode = true;
                 if (m_udtOptions.bPreTranMode)
                     ezTrans.ezTransGateCli.ezTGSetReqType((int)ezTrans.ezTransSet.EZTG_REQ_TYPE.ezTG_REQ_TRAN_WITH_BUNCH_SENTENCES);       // eztrans_pre req mode
@@ -1320,9 +1320,9 @@ namespace jaldaLor
 
                         if (!m_udtOptions.bNotRepaintWindow)
                         {
-                            Word.Document objApp = (Word.Document)rngTranSent.Parent;
+                            Word.Document objDoc = (Word.Document)rngTranSent.Parent;
                             object objTrue = true;
-                            ((Word._Document)objApp).ActiveWindow.ScrollIntoView((object)rngTranSent, ref objTrue);
+                            ((Word._Document)objDoc).ActiveWindow.ScrollIntoView(rngTranSent, ref objTrue);
                             rngTranSent.Select();
                         }
                         // Actual Translation
@@ -1443,7 +1443,7 @@ namespace jaldaLor
                     if (!m_udtOptions.bNotRepaintWindow)
                     {
                         object objTrue = true;
-                        ((Word._Document)((Word.Document)a_rngTranSentence.Parent)).ActiveWindow.ScrollIntoView((object)a_rngTranSentence, ref objTrue);
+                        ((Word._Document)a_rngTranSentence.Parent).ActiveWindow.ScrollIntoView(a_rngTranSentence, ref objTrue);
                         a_rngTranSentence.Select();
                     }
                 } // End of bShowTranOnNextLine
@@ -1497,7 +1497,7 @@ namespace jaldaLor
                     if (!m_udtOptions.bNotRepaintWindow)
                     {
                         object objTrue = true;
-                        ((Word._Document)((Word.Document)a_rngTranSentence.Parent)).ActiveWindow.ScrollIntoView((object)a_rngTranSentence, ref objTrue);
+                        ((Word._Document)a_rngTranSentence.Parent).ActiveWindow.ScrollIntoView(a_rngTranSentence, ref objTrue);
                         a_rngTranSentence.Select();
                     }
                 } // End of bUseRowProcess
@@ -2554,7 +2554,7 @@ namespace jaldaLor
                         {
                             object objDoc = rngTranSent.Parent;
                             object objTrue = true;
-                            ((Word._Document)((Word.Document)objDoc)).ActiveWindow.ScrollIntoView((object)rngTranSent, ref objTrue);
+                            ((Word._Document)objDoc).ActiveWindow.ScrollIntoView(rngTranSent, ref objTrue);
                             rngTranSent.Select();
 
                             System.Windows.Forms.Application.DoEvents();
