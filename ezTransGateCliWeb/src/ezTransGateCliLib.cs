@@ -291,10 +291,7 @@ namespace ezTransGateCliWeb
             Hashtable hashRet = new Hashtable();
 
             strUrl = TRAN_GATE_URL;
-            string strText = string.Empty;
-            strText = _strSent;
-            _strSent = string.Empty;
-            _strSent = HttpUtility.UrlEncode(strText); ;
+            _strSent = HttpUtility.UrlEncode(_strSent);
             if (m_eTranMethod == TRANGATE_TRANMETHOD.eTranMethod1)
             {
                 if (m_eTranType == TRANS_TYPE_WEB.eTransType_Conversation)
@@ -443,7 +440,6 @@ namespace ezTransGateCliWeb
                 if (ex.Status == WebExceptionStatus.ProtocolError && ex.Response != null)
                 {
                     HttpWebResponse errorResponse = (HttpWebResponse)ex.Response;
-                    var statusCode = errorResponse.StatusCode;
                     errorResponse.Close();
                 }
                 return false;
