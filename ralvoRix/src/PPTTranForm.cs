@@ -866,7 +866,7 @@ namespace ralvoRix
 				return true;
 			}
 
-			bool bResult1 = true;
+			bool bResult = true;
 			this.m_nTextCnt = 1;
 			this.m_nCurText = 1;
 			UpdateProgBarStatus(false);
@@ -895,7 +895,7 @@ namespace ralvoRix
 						GroupShapes GroupObj	= a_Shape.GroupItems;
 						foreach (Shape shapeItem in GroupObj)
 						{
-							bResult1 = ApplyTranResult(shapeItem);
+							bResult = ApplyTranResult(shapeItem);
 						}
 					}
 				}
@@ -911,7 +911,7 @@ namespace ralvoRix
 						{
 							foreach (Cell cell in row.Cells)
 							{
-								bResult1 = ApplyTranResult(cell.Shape);
+								bResult = ApplyTranResult(cell.Shape);
 							}
 						}
 					}
@@ -929,7 +929,7 @@ namespace ralvoRix
 					{
 						if (m_udtOptions.bPreTranMode == true)
 						{
-							bResult1 = ProcessParagraph(a_Shape.TextFrame.TextRange);
+							bResult = ProcessParagraph(a_Shape.TextFrame.TextRange);
 						}
 						else
 						{
@@ -998,7 +998,7 @@ namespace ralvoRix
 			catch (System.Exception)
 			{
 			}
-			return bResult1;
+			return bResult;
 		}
 
 		//=====================================================================================
