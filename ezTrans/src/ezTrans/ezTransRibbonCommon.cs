@@ -361,7 +361,7 @@ namespace ezTrans
 
                 if (m_strSectionName == "IE")
                 {
-                    string strTrnRangeTag = IniFile.ReadEnvInfoFromIniFile(m_strSectionName, "TrnRangeTag"); ;
+                    string strTrnRangeTag = IniFile.ReadEnvInfoFromIniFile(m_strSectionName, "TrnRangeTag");
 
                     m_cbOrig.SelectedIndex = -1;
                     string strOrigLangAbbr = GetDisplayNameWithLangAbbr(strSrcLangTag);
@@ -626,16 +626,16 @@ namespace ezTrans
         }
 
 
-        public static void enableLanguage(string disableLang)
+        public static void enableLanguage(string enableLang)
         {
-            if (string.IsNullOrEmpty(disableLang))
+            if (string.IsNullOrEmpty(enableLang))
             {
                 return;
             }
 
             System.Collections.Hashtable disableSource = new System.Collections.Hashtable();
             System.Collections.Hashtable disableTarget = new System.Collections.Hashtable();
-            getDisablelang(disableLang, ref disableSource, ref disableTarget);
+            getDisablelang(enableLang, ref disableSource, ref disableTarget);
 
             // Languages still marked "0" are removed from the menu.
             foreach (string key in disableSource.Keys)

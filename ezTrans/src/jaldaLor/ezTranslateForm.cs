@@ -305,8 +305,6 @@ namespace jaldaLor
         {
             Word.Document docOrigCopy = null;
             Word.Document docTran = null;
-            System.Diagnostics.Stopwatch sw = new System.Diagnostics.Stopwatch();
-            sw.Start();
 
             try
             {
@@ -987,7 +985,6 @@ namespace jaldaLor
             catch (Exception exp)
             {
                 exp.ToString();
-                string strTitle = exp.Source;
                 MessageBox.Show(exp.Message, Resources.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 m_bFailTran = true;
                 goto EXIT;
@@ -1033,7 +1030,6 @@ namespace jaldaLor
 
                 m_bStopTran = true;
                 Close();
-                sw.Stop();
             }
             catch (Exception)
             {
@@ -1892,8 +1888,8 @@ namespace jaldaLor
                         for (a = 0; a <= 29; a++)
                         {
                             int k;
-                            char strCtrl = System.Convert.ToChar(a);
-                            k = (rngChunkOrig.Text.IndexOf(strCtrl) + 1);
+                            char cCtrl = System.Convert.ToChar(a);
+                            k = (rngChunkOrig.Text.IndexOf(cCtrl) + 1);
                             if (k >= j)
                             {
                                 rngChunkOrig.End = rngChunkOrig.Start + k - 1;
@@ -1904,8 +1900,8 @@ namespace jaldaLor
                         for (a = 127; a <= 159; a++)
                         {
                             int k;
-                            char strCtrl = System.Convert.ToChar(a);
-                            k = (rngChunkOrig.Text.IndexOf(strCtrl) + 1);
+                            char cCtrl = System.Convert.ToChar(a);
+                            k = (rngChunkOrig.Text.IndexOf(cCtrl) + 1);
                             if (k >= j)
                             {
                                 rngChunkOrig.End = rngChunkOrig.Start + k - 1;
